@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class MineExplode : MonoBehaviour {
+	
+	public AudioClip Hurt;
+	public AudioClip Explosion;
+	
+	private GameObject Mine;
+	
+	// Use this for initialization
+	void Start () {
+		// Kept stopped until the player enters the trigger.
+		particleSystem.Stop();
+	}
+	
+	void OnTriggerEnter(Collider other) {
+		if(other.tag == "Player"){
+			particleSystem.Play();
+			audio.PlayOneShot(Hurt);
+			audio.PlayOneShot(Explosion);
+			Destroy(particleSystem);
+			// Found by its scene name, not taken from this object.
+			Mine = GameObject.Find("Mine");
+			Mine.GetComponent<MeshRenderer>().enabled = false;
+			}
+		}	
+	}

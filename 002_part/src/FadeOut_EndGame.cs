@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FadeOut_EndGame : MonoBehaviour
+{
+	public float timer;
+
+	public float fadeAmount;
+
+	public GameObject player;
+
+	public GameObject mainCamera;
+
+	public string level;
+
+	public FadeOut_EndGame()
+	{
+		fadeAmount = 0.4f;
+	}
+
+	/// <summary>
+	/// Alpha rises by fadeAmount per second while timer is non-negative; at zero or below, level
+	/// loads, so a timer of 0 loads on the first Update.
+	/// </summary>
+	public virtual void Update()
+	{
+		timer -= Time.deltaTime;
+		if (!(timer < (float)0))
+		{
+			float num = this.renderer.material.color.a + (fadeAmount * Time.deltaTime);
+			Color color = this.renderer.material.color;
+			color.a = num;
+			this.renderer.material.color = color;
+		}
+		if (!(timer > (float)0))
+		{
+			timer = 0;
+			Application.LoadLevel(level);
+		}
+	}
+}

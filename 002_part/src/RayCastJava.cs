@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class RayCastJava : MonoBehaviour
+{
+	public RayCastJava()
+	{
+	}
+
+	public void Update()
+	{
+		Vector3 vector3 = transform.TransformDirection(Vector3.forward);
+		RaycastHit hit = default(RaycastHit);
+		// Because of the OR, any hit within 2 units logs, whatever its tag; wood-tagged hits log
+		// at any range.
+		if (Physics.Raycast(transform.position, vector3, out hit) && (hit.distance <= 2f || hit.collider.gameObject.tag == "Wood"))
+		{
+			print("We have wood!");
+		}
+	}
+
+	public void Main()
+	{
+	}
+}

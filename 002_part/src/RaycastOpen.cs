@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class RaycastOpen : MonoBehaviour
+{
+	public int distanceOfPlayer;
+
+	public RaycastOpen()
+	{
+		distanceOfPlayer = 10;
+	}
+
+	// Update is called once per frame
+	public void Update()
+	{
+		RaycastHit hit = default(RaycastHit);
+		// The flag is reset every frame, so only a door hit in this same frame can trigger the
+		// close.
+		bool flag = false;
+		// Uses the first object tagged "Door", which may differ from the one the ray hit.
+		GameObject door = GameObject.FindWithTag("Door");
+		if (Physics.Raycast(transform.position, transform.forward, out hit, distanceOfPlayer))
+		{
+			if (hit.collider.gameObject.tag == "Door" && !flag)
+			{
+				hit.collider.gameObject.GetComponent<Animation>().Play("Door_Open");
+				flag = true;
+			}
+			// Closing needs the player outside the z range of -11 to 11 while still looking at a
+			// door.
+			if (transform.position.z < -11 || transform.position.z > 11)
+			{
+				if (flag == true)
+				{
+					door.GetComponent<Animation>().Play("Door_Close");
+				}
+			}
+		}
+	}
+
+	public void Main()
+	{
+	}
+}

@@ -1,0 +1,46 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ViewSwitch : MonoBehaviour
+{
+	public Camera FPScamera;
+
+	public Camera TPcamera;
+
+	private bool camSwitch;
+
+	public ViewSwitch()
+	{
+	}
+
+	public void Start()
+	{
+		FPScamera.GetComponent<Camera>().enabled = true;
+		TPcamera.GetComponent<Camera>().enabled = false;
+	}
+
+	public void Update()
+	{
+		bool flag = true;
+		if (Input.GetKeyDown("c"))
+		{
+			camSwitch = !camSwitch;
+		}
+		// Cameras are set every frame from the flag, keeping exactly one enabled.
+		if (camSwitch == flag)
+		{
+			FPScamera.GetComponent<Camera>().enabled = false;
+			TPcamera.GetComponent<Camera>().enabled = true;
+		}
+		else
+		{
+			FPScamera.GetComponent<Camera>().enabled = true;
+			TPcamera.GetComponent<Camera>().enabled = false;
+		}
+	}
+
+	public void Main()
+	{
+	}
+}
