@@ -120,13 +120,13 @@ public SoundController soundController;
 			
 			if(textTimer <= 0)
 			{
-				newText3 = texts2[Random.Range(0, texts3.Length)];
+				newText3 = texts3[Random.Range(0, texts3.Length)];
 				StartCoroutine(HideText3());
 			}
 			
 			if(textTimer <= 0)
 			{
-				newText4 = texts2[Random.Range(0, texts4.Length)];
+				newText4 = texts4[Random.Range(0, texts4.Length)];
 				// The timer resets only in this last check, so all four picks happen in the same
 				// frame. For example, with maxTimer 3 there is a new set every 3 seconds. With
 				// maxTimer 0 this fires every frame.
@@ -156,15 +156,15 @@ public SoundController soundController;
 	
 	IEnumerator HideText3()
 	{
-		newText1.SetActive(true);
+		newText3.SetActive(true);
 		yield return new WaitForSeconds(maxTimer);
-		newText1.SetActive(false);
+		newText3.SetActive(false);
 	}
 	
 	IEnumerator HideText4()
 	{
-		newText2.SetActive(false);
+		newText4.SetActive(false);
 		yield return new WaitForSeconds(maxTimer);
-		newText2.SetActive(true);
+		newText4.SetActive(true);
 	}
 }

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Holds inspector references only and has no behaviour of its own.
-/// </summary>
 [System.Serializable]
 public class CameraSwap : MonoBehaviour 
 {
@@ -14,6 +11,17 @@ public class CameraSwap : MonoBehaviour
 	
 	public SecurityMission securityMission;
  
+	/// <summary>
+	/// Ends the swapped view: the swap camera goes off and the main camera, the player's controller and the pause
+	/// menu come back.
+	/// </summary>
+	public void SwapBack()
+	{
+		cameraSwap.SetActive(false);
+		mainCamera.SetActive(true);
+		controller.SetActive(true);
+		pauseMenu.SetActive(true);
+	}
 
 
 }

@@ -158,14 +158,14 @@ public class Interaction : MonoBehaviour {
     public GameObject nothingfoundObject;
 
 
-    public KeyPad_ScriptFinal_Tex keyPadScript;
+    public KeyPad_ScriptFinal keyPadScript;
 
    
 
     // Use this for initialization
     public virtual void Start() {
         //find the keypad script to determaine what number has been entered
-        keyPadScript = keyPad.GetComponent<KeyPad_ScriptFinal_Tex> ();
+        keyPadScript = keyPad.GetComponent<KeyPad_ScriptFinal> ();
     }
 
     // note which triggers the audio of the note being pulled up on screen

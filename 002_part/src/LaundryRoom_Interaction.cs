@@ -106,7 +106,7 @@ public class LaundryRoom_Interaction : MonoBehaviour {
 
 			else if(hit.collider.CompareTag("Drink")){
 
-				// The hit object is stored in note so the hn component on that specific drink is
+				// The hit object is stored in note so the NoteViewer component on that specific drink is
 				// used.
 				note = hit.collider.gameObject; 
 
@@ -114,9 +114,9 @@ public class LaundryRoom_Interaction : MonoBehaviour {
 				
 				if(Input.GetKeyDown("e")){
 
-					((hn)note.GetComponent(typeof(hn))).enabled = true;
+					((NoteViewer)note.GetComponent(typeof(NoteViewer))).enabled = true;
 
-					StartCoroutine(((hn)note.GetComponent(typeof(hn))).ShowLaundryNote());
+					StartCoroutine(((NoteViewer)note.GetComponent(typeof(NoteViewer))).ShowLaundryNote());
 
 					StartCoroutine(soundController.CollectNote());
 					CrosshairNormal();

@@ -89,4 +89,10 @@ public partial class NoteViewer : UnityEngine.MonoBehaviour
         ((MouseLookY)this.mainCamera.GetComponent(typeof(MouseLookY))).enabled = true;
         this.CrosshairNormal();
     }
+
+    public virtual void CrosshairNormal()
+    {
+		crossHair.SetActive(true);
+		crosshairHigh.SetActive(false);
+    }
 }

@@ -112,8 +112,8 @@ public class PersistentRaycast_Interaction : MonoBehaviour
 						CrosshairHighlight();
 						if (Input.GetKeyDown("e"))
 						{
-							((Behaviour)((hn)note.GetComponent(typeof(hn)))).enabled = true;
-							StartCoroutine(((hn)note.GetComponent(typeof(hn))).ShowNote());
+							((Behaviour)((NoteViewer)note.GetComponent(typeof(NoteViewer)))).enabled = true;
+							StartCoroutine(((NoteViewer)note.GetComponent(typeof(NoteViewer))).ShowNote());
 							StartCoroutine(soundController.CollectNote());
 							CrosshairNormal();
 						}

@@ -26,4 +26,18 @@ public partial class PhoneViewer : UnityEngine.MonoBehaviour
 		else if (isReading && UnityEngine.Input.GetKeyDown("p"))
 			this.HidePhone();
     }
+
+    public virtual void ShowPhone()
+    {
+		phoneObject.SetActive(true);
+		crossHair.SetActive(false);
+		isReading = true;
+    }
+
+    public virtual void HidePhone()
+    {
+		phoneObject.SetActive(false);
+		crossHair.SetActive(true);
+		isReading = false;
+    }
 }

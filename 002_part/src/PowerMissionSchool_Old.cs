@@ -261,9 +261,8 @@ public class PowerMissionSchool_Old : MonoBehaviour
         StartCoroutine( soundController.PowerSwitchSound());
 
         // Substring(n,1) needs at least n+1 characters in stringToEdit. The usedLevers test comes
-        // after it, so the earlier branches read only indexes that already exist. A sixth pull
-        // would read past the end of the string before the reset runs.
-        if (((string)stringToEdit).Substring(0,1) == code.Substring(0, 1) && usedLevers == 1)
+        // first, so each branch reads only an index that already exists.
+        if (usedLevers == 1 && ((string)stringToEdit).Substring(0,1) == code.Substring(0, 1))
             {
                 switch1Red.SetActive(false);
                 switch1Green.SetActive(true);
@@ -271,7 +270,7 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
             }
 
-        else if ((((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)) && usedLevers == 2)
+        else if (usedLevers == 2 && (((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)))
             {
                 switch1Red.SetActive(false);
                 switch1Green.SetActive(true);
@@ -279,7 +278,7 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
             }
 
-        else if ((((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)) && usedLevers == 3)
+        else if (usedLevers == 3 && (((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)))
             {
                 switch1Red.SetActive(false);
                 switch1Green.SetActive(true);
@@ -287,7 +286,7 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
             }
 
-        else if ((((string)stringToEdit).Substring(3,1) == code.Substring(3,1)) && usedLevers == 4)
+        else if (usedLevers == 4 && (((string)stringToEdit).Substring(3,1) == code.Substring(3,1)))
             {
                 switch1Red.SetActive(false);
                 switch1Green.SetActive(true);
@@ -295,7 +294,7 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
             }
 
-        else if ((((string)stringToEdit).Substring(4,1) == code.Substring(4, 1)) && usedLevers == 5)
+        else if (usedLevers == 5 && (((string)stringToEdit).Substring(4,1) == code.Substring(4, 1)))
             {
                 switch1Red.SetActive(false);
                 switch1Green.SetActive(true);
@@ -313,14 +312,14 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
 
 
-        if (((string)stringToEdit).Substring(0,1) == code.Substring(0, 1) && usedLevers == 1)
+        if (usedLevers == 1 && ((string)stringToEdit).Substring(0,1) == code.Substring(0, 1))
             {
                 switch2Red.SetActive(false);
                 switch2Green.SetActive(true);
 
                         }
 
-        else if ((((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)) && usedLevers == 2)
+        else if (usedLevers == 2 && (((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)))
             {
                 switch2Red.SetActive(false);
                 switch2Green.SetActive(true);
@@ -328,21 +327,21 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
             }
 
-        else if ((((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)) && usedLevers == 3)
+        else if (usedLevers == 3 && (((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)))
                     {
                 switch2Red.SetActive(false);
                 switch2Green.SetActive(true);
 
         }
 
-        else if ((((string)stringToEdit).Substring(3,1) == code.Substring(3,1)) && usedLevers == 4)
+        else if (usedLevers == 4 && (((string)stringToEdit).Substring(3,1) == code.Substring(3,1)))
                     {
                 switch2Red.SetActive(false);
                 switch2Green.SetActive(true);
 
         }
 
-        else if ((((string)stringToEdit).Substring(4,1) == code.Substring(4, 1)) && usedLevers == 5)
+        else if (usedLevers == 5 && (((string)stringToEdit).Substring(4,1) == code.Substring(4, 1)))
                     {
                 switch2Red.SetActive(false);
                 switch2Green.SetActive(true);
@@ -357,14 +356,14 @@ public class PowerMissionSchool_Old : MonoBehaviour
         stringToEdit += numberThree;
         usedLevers++;
 
-        if (((string)stringToEdit).Substring(0,1) == code.Substring(0, 1) && usedLevers == 1)
+        if (usedLevers == 1 && ((string)stringToEdit).Substring(0,1) == code.Substring(0, 1))
             {
                 switch3Red.SetActive(false);
                 switch3Green.SetActive(true);
 
             }
 
-        else if ((((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)) && usedLevers == 2)
+        else if (usedLevers == 2 && (((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)))
                 {
                 switch3Red.SetActive(false);
                 switch3Green.SetActive(true);
@@ -372,14 +371,14 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
             }
 
-        else if ((((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)) && usedLevers == 3)
+        else if (usedLevers == 3 && (((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)))
                 {
                 switch3Red.SetActive(false);
                 switch3Green.SetActive(true);
 
             }
 
-        else if ((((string)stringToEdit).Substring(3,1) == code.Substring(3,1)) && usedLevers == 4)
+        else if (usedLevers == 4 && (((string)stringToEdit).Substring(3,1) == code.Substring(3,1)))
             {
                 switch3Red.SetActive(false);
                 switch3Green.SetActive(true);
@@ -387,7 +386,7 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
         }
 
-        else if ((((string)stringToEdit).Substring(4,1) == code.Substring(4,1)) && usedLevers == 5)
+        else if (usedLevers == 5 && (((string)stringToEdit).Substring(4,1) == code.Substring(4,1)))
             {
                 switch3Red.SetActive(false);
                 switch3Green.SetActive(true);
@@ -401,35 +400,35 @@ public class PowerMissionSchool_Old : MonoBehaviour
         stringToEdit += numberFour;
         usedLevers++;
 
-        if (((string)stringToEdit).Substring(0,1) == code.Substring(0, 1) && usedLevers == 1)
+        if (usedLevers == 1 && ((string)stringToEdit).Substring(0,1) == code.Substring(0, 1))
             {
                 switch4Red.SetActive(false);
                 switch4Green.SetActive(true);
 
             }
 
-        else if ((((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)) && usedLevers == 2)
+        else if (usedLevers == 2 && (((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)))
             {
                 switch4Red.SetActive(false);
                 switch4Green.SetActive(true);
 
         }
 
-        else if ((((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)) && usedLevers == 3)
+        else if (usedLevers == 3 && (((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)))
             {
                 switch4Red.SetActive(false);
                 switch4Green.SetActive(true);
 
             }
 
-        else if ((((string)stringToEdit).Substring(3,1) == code.Substring(3,1)) && usedLevers == 4)
+        else if (usedLevers == 4 && (((string)stringToEdit).Substring(3,1) == code.Substring(3,1)))
             {
                 switch4Red.SetActive(false);
                 switch4Green.SetActive(true);
 
             }
 
-        else if ((((string)stringToEdit).Substring(4,1) == code.Substring(4,1)) && usedLevers == 5)
+        else if (usedLevers == 5 && (((string)stringToEdit).Substring(4,1) == code.Substring(4,1)))
             {
                 switch4Red.SetActive(false);
                 switch4Green.SetActive(true);
@@ -445,35 +444,35 @@ public class PowerMissionSchool_Old : MonoBehaviour
         stringToEdit += numberFive;
         usedLevers++;
 
-        if (((string)stringToEdit).Substring(0,1) == code.Substring(0, 1) && usedLevers == 1)
+        if (usedLevers == 1 && ((string)stringToEdit).Substring(0,1) == code.Substring(0, 1))
             {
                 switch5Red.SetActive(false);
                 switch5Green.SetActive(true);
 
             }
 
-        else if ((((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)) && usedLevers == 2)
+        else if (usedLevers == 2 && (((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)))
             {
                 switch5Red.SetActive(false);
                 switch5Green.SetActive(true);
 
             }
 
-        else if ((((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)) && usedLevers == 3)
+        else if (usedLevers == 3 && (((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)))
             {
                 switch5Red.SetActive(false);
                 switch5Green.SetActive(true);
 
             }
 
-        else if ((((string)stringToEdit).Substring(3,1) == code.Substring(3,1)) && usedLevers == 4)
+        else if (usedLevers == 4 && (((string)stringToEdit).Substring(3,1) == code.Substring(3,1)))
             {
                 switch5Red.SetActive(false);
                 switch5Green.SetActive(true);
 
         }
 
-        else if ((((string)stringToEdit).Substring(4,1) == code.Substring(4,1)) && usedLevers == 5)
+        else if (usedLevers == 5 && (((string)stringToEdit).Substring(4,1) == code.Substring(4,1)))
             {
                 switch5Red.SetActive(false);
                 switch5Green.SetActive(true);

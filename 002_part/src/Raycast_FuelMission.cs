@@ -253,13 +253,13 @@ public class Raycast_FuelMission : MonoBehaviour
 
 
     /// <summary>
-    /// After 25 seconds this turns on the PowerMissionSchool component on the same object and
+    /// After 25 seconds this turns on the PowerMissionSchool_Old component on the same object and
     /// disables this script, so the fuel interactions stop.
     /// </summary>
     public IEnumerator  PowerUp ()
     {
         yield return new WaitForSeconds(25);
-        this.GetComponent<PowerMissionSchool>().enabled = true;
+        this.GetComponent<PowerMissionSchool_Old>().enabled = true;
         this.enabled = false; //Disables this script
 
     }

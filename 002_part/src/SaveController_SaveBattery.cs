@@ -23,6 +23,13 @@ public partial class SaveController_SaveBattery : MonoBehaviour
 		batteryClass.batteries  = ES2.Load<int>("batteries");
 	}
 
+	//Saves the batteries for the next scene to load
+	public virtual void Save()
+	{
+		Inventory batteryClass = (Inventory)batteryManager.GetComponent(typeof(Inventory));
+		ES2.Save(batteryClass.batteries, "batteries");
+	}
+
 	public virtual void OnTriggerEnter(Collider Col)
 	{
 		// Saving is triggered when the player walks into this trigger.

@@ -24,4 +24,18 @@ public partial class ShowPhone_Inside : UnityEngine.MonoBehaviour
 		else if (isReading && UnityEngine.Input.GetKeyDown("p"))
 			this.HidePhone();
     }
+
+    public virtual void ShowPhone()
+    {
+		phoneObject.SetActive(true);
+		crossHair.SetActive(false);
+		isReading = true;
+    }
+
+    public virtual void HidePhone()
+    {
+		phoneObject.SetActive(false);
+		crossHair.SetActive(true);
+		isReading = false;
+    }
 }

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// The gas mask the player wears; SecurityMission enables it once the filter is picked up.
+/// </summary>
+[System.Serializable]
+public class GasMaskController : MonoBehaviour {
+
+	public bool gasmaskOn;
+
+	public SoundController soundController;
+
+	//stops the mask's breathing loop
+	public virtual void MaskOff() {
+		soundController.GasMaskOff();
+	}
+}
