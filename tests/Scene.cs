@@ -61,6 +61,23 @@ public abstract class Scene : IDisposable
         return box;
     }
 
+    /// <summary>A trigger around the player's start, at (0, 1, 0), carrying the script.</summary>
+    protected static T Zone<T>(string name) where T : Component, new()
+    {
+        GameObject zone = Make(name);
+        Box(zone, 0, 1, 0, trigger: true);
+        return Add<T>(zone);
+    }
+
+    /// <summary>An AudioSource that does not play on its own, with a clip named after its object.</summary>
+    protected static AudioSource Speaker(GameObject owner)
+    {
+        AudioSource source = owner.AddComponent<AudioSource>();
+        source.playOnAwake = false;
+        source.clip = new AudioClip(owner.name, 5);
+        return source;
+    }
+
     protected static CharacterController Player(float x = 0, float y = 1, float z = 0)
     {
         GameObject player = Make("First Person Controller", "Player");
