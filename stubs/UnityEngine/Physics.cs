@@ -28,7 +28,7 @@ namespace UnityEngine
             {
                 if (collider.Holds(origin)) continue;
                 float distance = collider.Entry(origin, ray);
-                if (distance <= maxDistance && (hitInfo.collider == null || distance < hitInfo.distance))
+                if (!float.IsInfinity(distance) && distance <= maxDistance && (hitInfo.collider == null || distance < hitInfo.distance))
                     hitInfo = new RaycastHit { collider = collider, distance = distance, point = origin + ray * distance };
             }
             return hitInfo.collider != null;
