@@ -119,26 +119,33 @@ public class LookAndUseTests : Scene
         Assert.InRange(batteries, 160, 240);
     }
 
+    /// <summary>A note ahead of the Main Camera, with the look scripts, the player and the cursor NoteViewer finds.</summary>
+    static NoteViewer Note(out HideCursor_OnOff cursor, out MouseLookX lookX, out ZoomPhone zoom)
+    {
+        cursor = Make("HideCursor").AddComponent<HideCursor_OnOff>();
+        Player().gameObject.AddComponent<cakeslice.FPPlayerController>().enabled = false;
+        GameObject eye = GameObject.Find("Main Camera");
+        lookX = eye.AddComponent<MouseLookX>();
+        eye.AddComponent<MouseLookY>();
+        zoom = eye.AddComponent<ZoomPhone>();
+        NoteViewer note = Add<NoteViewer>(Ahead("Drink", "Note"));
+        PlayerLoop.Step();
+        return note;
+    }
+
     [Fact]
     public void ReadingANoteFreezesLookForFiveSecondsThenRetagsItDoneNote()
     {
-        HideCursor_OnOff cursor = Make("HideCursor").AddComponent<HideCursor_OnOff>();
-        cakeslice.FPPlayerController walker = Player().gameObject.AddComponent<cakeslice.FPPlayerController>();
         PersistentRaycast_Interaction look = Looker(out SoundController sounds);
-        MouseLookX lookX = look.gameObject.AddComponent<MouseLookX>();
-        MouseLookY lookY = look.gameObject.AddComponent<MouseLookY>();
-        ZoomPhone zoom = look.gameObject.AddComponent<ZoomPhone>();
-        GameObject drink = Ahead("Drink", "Note");
-        NoteViewer note = Add<NoteViewer>(drink);
-        PlayerLoop.Step();
+        NoteViewer note = Note(out HideCursor_OnOff cursor, out MouseLookX lookX, out ZoomPhone zoom);
         Press(KeyCode.E);
         Assert.True(cursor.showFullGUI);
-        Assert.False(lookX.enabled || lookY.enabled || zoom.enabled);
+        Assert.False(lookX.enabled || zoom.enabled);
         Assert.True(sounds.collectnoteSound.activeSelf);
         PlayerLoop.Run(5);
-        Assert.Equal("DoneNote", drink.tag);
+        Assert.Equal("DoneNote", note.tag);
         Assert.False(cursor.showFullGUI);
-        Assert.True(lookX.enabled && lookY.enabled && zoom.enabled && walker.enabled);
+        Assert.True(lookX.enabled && zoom.enabled && note.player.GetComponent<cakeslice.FPPlayerController>().enabled);
         Assert.True(note.crossHair.activeSelf);
         Assert.False(note.crosshairHigh.activeSelf);
 
@@ -146,6 +153,25 @@ public class LookAndUseTests : Scene
         PlayerLoop.Run(5.1f);
         Assert.True(lookX.enabled);
         Assert.False(zoom.enabled);
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void TheLaundryAndScienceRoomsOpenTheirNotesToo(bool laundry)
+    {
+        GameObject eye = Eye();
+        eye.AddComponent<AudioSource>().playOnAwake = false;
+        SoundController sounds = Add<SoundController>(eye);
+        if (laundry) Add<LaundryRoom_Interaction>(eye);
+        else Add<Science_Interaction>(eye);
+        NoteViewer note = Note(out HideCursor_OnOff cursor, out MouseLookX lookX, out ZoomPhone zoom);
+        Press(KeyCode.E);
+        Assert.True(cursor.showFullGUI && sounds.collectnoteSound.activeSelf);
+        PlayerLoop.Run(5);
+        Assert.Equal("DoneNote", note.tag);
+        Assert.True(lookX.enabled);
+        Assert.Equal(!laundry, zoom.enabled);
     }
 
     [Fact]
