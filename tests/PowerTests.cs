@@ -32,6 +32,24 @@ public class PowerTests : Scene
         return levers;
     }
 
+    Raycast_FuelMission Fuel()
+    {
+        Raycast_FuelMission fuel = Add<Raycast_FuelMission>(eye);
+        fuel.rayCastController = look;
+        fuel.soundController = sounds;
+        fuel.lightController = Add<LightsOffController>(Make("Lights"));
+        fuel.powerController = eye.AddComponent<PowerController>();
+        return fuel;
+    }
+
+    /// <summary>A lever ahead; its tag says which switch it is.</summary>
+    static GameObject Lever()
+    {
+        GameObject lever = Ahead("Switch1", "Lever");
+        Animated(lever, "Pull");
+        return lever;
+    }
+
     static void Pull(GameObject lever, string tag)
     {
         lever.tag = tag;
@@ -54,11 +72,7 @@ public class PowerTests : Scene
     [Fact]
     public void TheGeneratorRunsOnceTheJerryCanIsFilledAndPouredIn()
     {
-        Raycast_FuelMission fuel = Add<Raycast_FuelMission>(eye);
-        fuel.rayCastController = look;
-        fuel.soundController = sounds;
-        fuel.lightController = Add<LightsOffController>(Make("Lights"));
-        fuel.powerController = eye.AddComponent<PowerController>();
+        Raycast_FuelMission fuel = Fuel();
         fuel.basementDoor = Door("Basement Door").gameObject;
         fuel.bathroomScareDoor = Door("Bathroom Door").gameObject;
         PowerMissionSchool_Old levers = Levers("12341");
@@ -94,11 +108,7 @@ public class PowerTests : Scene
     [Fact]
     public void TheBulbTheUvLightAndTheEaselScareOnce()
     {
-        Raycast_FuelMission fuel = Add<Raycast_FuelMission>(eye);
-        fuel.rayCastController = look;
-        fuel.soundController = sounds;
-        fuel.lightController = Add<LightsOffController>(Make("Lights"));
-        fuel.powerController = eye.AddComponent<PowerController>();
+        Raycast_FuelMission fuel = Fuel();
         GameObject bulb = Ahead("GateButton", "Bulb Box");
         Press(KeyCode.E);
         Assert.True(look.hasBulb);
@@ -123,8 +133,7 @@ public class PowerTests : Scene
     public void TheRightLeverCodeTurnsThePowerOnAndOpensTheEscape()
     {
         PowerMissionSchool_Old levers = Levers("21433");
-        GameObject lever = Ahead("Switch1", "Lever");
-        Animated(lever, "Pull");
+        GameObject lever = Lever();
         foreach (string tag in new[] { "Switch2", "Switch1", "Switch4", "Switch3", "Switch5" }) Pull(lever, tag);
         Assert.True(levers.switch1Green.activeSelf && levers.switch3Green.activeSelf && levers.switch5Green.activeSelf);
         Assert.False(levers.enabled);
@@ -143,8 +152,7 @@ public class PowerTests : Scene
     public void AWrongCodeLightsTheRightPullsThenResetsTheLevers()
     {
         PowerMissionSchool_Old levers = Levers("12344");
-        GameObject lever = Ahead("Switch1", "Lever");
-        Animated(lever, "Pull");
+        GameObject lever = Lever();
         Pull(lever, "Switch2");
         Assert.False(levers.switch2Green.activeSelf);
         Pull(lever, "Switch2");

@@ -9,7 +9,7 @@ using UnityEngine;
 
 public static class ES2
 {
-    static string File { get { return Path.Combine(Application.persistentDataPath, "ES2.txt"); } }
+    static string SavePath { get { return Path.Combine(Application.persistentDataPath, "ES2.txt"); } }
 
     /// <summary>Replaces whatever was saved under the key before.</summary>
     public static void Save<T>(T param, string identifier)
@@ -17,7 +17,7 @@ public static class ES2
         Dictionary<string, string> saved = Read();
         saved[identifier] = param is Vector3 v ? Text(v.x) + " " + Text(v.y) + " " + Text(v.z) : Convert.ToString(param, CultureInfo.InvariantCulture);
         Directory.CreateDirectory(Application.persistentDataPath);
-        System.IO.File.WriteAllLines(File, saved.Select(entry => Escape(entry.Key) + "\t" + Escape(entry.Value)));
+        File.WriteAllLines(SavePath, saved.Select(entry => Escape(entry.Key) + "\t" + Escape(entry.Value)));
     }
 
     /// <summary>Throws when nothing was ever saved under the key.</summary>
@@ -33,8 +33,8 @@ public static class ES2
     static Dictionary<string, string> Read()
     {
         Dictionary<string, string> saved = new Dictionary<string, string>();
-        if (!System.IO.File.Exists(File)) return saved;
-        foreach (string line in System.IO.File.ReadAllLines(File))
+        if (!File.Exists(SavePath)) return saved;
+        foreach (string line in File.ReadAllLines(SavePath))
         {
             int tab = line.IndexOf('\t');
             if (tab >= 0) saved[Unescape(line.Substring(0, tab))] = Unescape(line.Substring(tab + 1));

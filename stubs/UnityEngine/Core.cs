@@ -65,9 +65,12 @@ namespace UnityEngine
 
         internal static void Clear()
         {
-            NextFrame();
-            NextFrame();
-            held.Clear();
+            foreach (HashSet<KeyCode> keys in new[] { pressed, down, held }) keys.Clear();
+            mousePressed.Clear();
+            mouseDown.Clear();
+            buttonsPressed.Clear();
+            buttonsDown.Clear();
+            nextInput = frameInput = "";
         }
     }
 
