@@ -1,11 +1,8 @@
 // The start. Unity would load a scene and run it; this does that part and no more: it builds one small scene in code,
 // with the inspector fields filled, steps the player loop with some input, and what a player would see or hear is the
 // log the engine stand-in writes.
-using System.IO;
 using System.Linq;
 using UnityEngine;
-
-Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-example");
 
 GameObject Thing(string name, string tag = "Untagged", bool active = true)
 {
