@@ -85,16 +85,15 @@ public class RoomTests : Scene
         Animated(laundry.door1, "LiftDoor1");
         Animated(laundry.door2, "LiftDoor2");
         laundry.buttonAudio.AddComponent<AudioSource>().clip = new AudioClip("button", 1);
-        FadeOutScript fade = laundry.fadeOut.AddComponent<FadeOutScript>();
+        laundry.fadeOut.SetActive(true);
+        Renderer overlay = laundry.fadeOut.AddComponent<MeshRenderer>();
+        overlay.material.color = new Color(0, 0, 0, 0);
+        FadeOutScript fade = Add<FadeOutScript>(laundry.fadeOut);
         fade.enabled = false;
-        GameObject thing = Ahead("Tent", "Thing");
-        PlayerLoop.Run(2.1f);
-        Assert.True(laundry.bodyRoom.activeSelf && laundry.boxSound.activeSelf);
-        Assert.True(laundry.normalDoor.GetComponent<DoorOpen>().open);
-        Assert.Equal("Untagged", laundry.normalDoor.tag);
-        Press(KeyCode.E);
-        Assert.DoesNotContain("button", Log);
-
+        fade.laundry = true;
+        fade.seconds = 2;
+        fade.level = "School";
+        Animated(fade.janitorDoor, "OpenDoorLight");
         GameObject player = Player(0, 1, -5).gameObject;
         player.AddComponent<FPSInputController>().enabled = false;
         player.AddComponent<CharacterMotor>().enabled = false;
@@ -102,12 +101,18 @@ public class RoomTests : Scene
         steps.enabled = false;
         steps.singleFootstep = true;
         steps.mainCamera = eye;
-        BodyRoomScript body = Add<BodyRoomScript>(Make("Body Room"));
+        BodyRoomScript body = Add<BodyRoomScript>(laundry.bodyRoom);
         body.soundController = sounds;
         body.mainCamera = eye;
         body.player = player;
         body.bodyDoor = Door("Body Door").gameObject;
-        Start(body, body.Wait());
+        GameObject thing = Ahead("Tent", "Thing");
+        PlayerLoop.Run(2.1f);
+        Assert.True(laundry.bodyRoom.activeSelf && laundry.boxSound.activeSelf);
+        Assert.True(laundry.normalDoor.GetComponent<DoorOpen>().open);
+        Assert.Equal("Untagged", laundry.normalDoor.tag);
+        Press(KeyCode.E);
+        Assert.DoesNotContain("button", Log);
         PlayerLoop.Run(3.5f);
         Assert.True(sounds.eatingSound.activeSelf && sounds.janitor3dSound.activeSelf);
         PlayerLoop.Run(1);
@@ -129,24 +134,11 @@ public class RoomTests : Scene
         Press(KeyCode.E, 3.1f);
         Assert.True(laundry.liftDoorCol.activeSelf && laundry.liftdoorAudio.activeSelf && fade.enabled);
         Assert.Contains("[animation] door2: LiftDoor2", Log);
-    }
-
-    [Fact]
-    public void TheLaundryTransitionOpensTheJanitorDoorBlacksOutAndLoadsTheLevel()
-    {
-        GameObject overlay = Make("Fade Out");
-        Renderer plane = overlay.AddComponent<MeshRenderer>();
-        plane.material.color = new Color(0, 0, 0, 0);
-        FadeOutScript fade = Add<FadeOutScript>(overlay);
-        fade.seconds = 2;
-        fade.level = "School";
-        Animated(fade.janitorDoor, "OpenDoorLight");
-        Start(fade, fade.LaundryTrans());
         PlayerLoop.Run(1.6f);
         Assert.Contains("[animation] janitorDoor: OpenDoorLight", Log);
         Assert.True(fade.janitorScare.activeSelf);
         PlayerLoop.Run(2);
-        Assert.Equal(1, plane.material.color.a);
+        Assert.Equal(1, overlay.material.color.a);
         PlayerLoop.Run(4.5f);
         Assert.Equal("School", Application.loadedLevelName);
     }

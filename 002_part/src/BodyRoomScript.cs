@@ -27,6 +27,7 @@ public class BodyRoomScript : MonoBehaviour
     public void Start()
     {
     	soundController.GetComponent<SoundController>();
+    	StartCoroutine(Wait());
     }
 	
     /// <summary>

@@ -31,6 +31,14 @@ public class FadeOutScript : MonoBehaviour
 		fadeAmount = 0.4f;
 	}
 
+	public virtual void Start()
+	{
+		if (laundry)
+		{
+			StartCoroutine(LaundryTrans());
+		}
+	}
+
 	/// <summary>
 	/// Opens the janitor door at 1.5 s, makes the overlay fully opaque after seconds more, then
 	/// loads level 4.5 s later.
