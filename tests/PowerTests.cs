@@ -65,7 +65,9 @@ public class PowerTests : Scene
         grid.powerScreen.AddComponent<MeshRenderer>();
         grid.keycardDoor = Door("Keycard Door").gameObject;
         grid.scienceDoor = Door("Science Door").gameObject;
-        eye.AddComponent<GasMaskController>().enabled = false;
+        GasMaskController gasMask = eye.AddComponent<GasMaskController>();
+        gasMask.soundController = sounds;
+        gasMask.enabled = false;
         return grid;
     }
 
@@ -273,9 +275,11 @@ public class PowerTests : Scene
         thing.tag = "MaskFilter";
         Press(KeyCode.E);
         Assert.False(eye.GetComponent<GasMaskController>().enabled);
+        Assert.False(sounds.gasmaskBreath.activeSelf);
         grid.gasmaskCollected = true;
         Press(KeyCode.E);
-        Assert.True(eye.GetComponent<GasMaskController>().enabled);
+        PlayerLoop.Step();
+        Assert.True(eye.GetComponent<GasMaskController>().gasmaskOn && sounds.gasmaskBreath.activeSelf);
 
         thing.tag = "KeyCardStore";
         Press(KeyCode.E);

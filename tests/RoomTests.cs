@@ -159,8 +159,8 @@ public class RoomTests : Scene
         GameObject mask = Make("Gas Mask");
         GasMaskController gasMask = mask.AddComponent<GasMaskController>();
         gasMask.soundController = sounds;
-        gasMask.gasmaskOn = true;
-        sounds.GasMaskBreath();
+        PlayerLoop.Step();
+        Assert.True(gasMask.gasmaskOn && sounds.gasmaskBreath.activeSelf);
         GameObject zone = Make("Janitor Trigger");
         Box(zone, 0, 1, 0, trigger: true);
         JanitorRoomTrigger trigger = Add<JanitorRoomTrigger>(zone);

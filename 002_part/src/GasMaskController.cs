@@ -10,6 +10,12 @@ public class GasMaskController : MonoBehaviour {
 
 	public SoundController soundController;
 
+	//puts the mask on and starts its breathing loop; it starts disabled and the filter enables it
+	public virtual void Start() {
+		gasmaskOn = true;
+		soundController.GasMaskBreath();
+	}
+
 	//stops the mask's breathing loop
 	public virtual void MaskOff() {
 		soundController.GasMaskOff();
