@@ -97,6 +97,12 @@ public class PowerTests : Scene
         Press(KeyCode.E);
         Assert.True(fuel.hasJerry && fuel.lockerScare.activeSelf);
         target.tag = "Fuel";
+        PlayerLoop.Step();
+        Assert.True(fuel.fillJerryGUI.activeSelf);
+        target.tag = "Untagged";
+        PlayerLoop.Step();
+        Assert.False(fuel.fillJerryGUI.activeSelf);
+        target.tag = "Fuel";
         Press(KeyCode.E);
         target.tag = "Generator";
         Press(KeyCode.E);
@@ -254,7 +260,8 @@ public class PowerTests : Scene
         Press(KeyCode.E);
         Assert.False(grid.zoneoneOn || grid.zonethreeOn || grid.zoneFourOn || look.powerOn || grid.electricWater.activeSelf);
         Assert.Equal(0, grid.powerLevel);
-        Assert.True(grid.redZone3.activeSelf && grid.blackScreen.activeSelf);
+        Assert.True(grid.redZone3.activeSelf && grid.blackScreen.activeSelf && grid.redStrip.activeSelf && grid.waterNorm.activeSelf && look.keycardRed.activeSelf);
+        Assert.False(grid.greenStrip.activeSelf || grid.upperventZone3.activeSelf || grid.waterHigh.activeSelf || look.keycardGreen.activeSelf);
         Assert.Same(grid.zeroRedNorm, grid.powerScreen.renderer.material.mainTexture);
         box.tag = "Respawn";
         Press(KeyCode.E);

@@ -269,6 +269,7 @@ public class RoomTests : Scene
         Assert.Contains("[animation] redLight: Alarm", Log);
         PlayerLoop.Run(3);
         Assert.Contains("[sound] gasFilling: gas", Log);
+        Assert.Equal(0, eye.transform.localPosition.x);
         PlayerLoop.Run(3);
         Assert.True(fade.enabled);
         PlayerLoop.Run(5.1f);

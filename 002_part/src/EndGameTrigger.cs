@@ -46,6 +46,8 @@ public class EndGameTrigger : MonoBehaviour
 
 	private bool canShake;
 
+	private bool shaking;
+
 	public GameObject liftlightModel;
 
 	public GameObject liftLight;
@@ -78,6 +80,7 @@ public class EndGameTrigger : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator CameraShake()
 	{
+		shaking = true;
 		float hitTime = Time.time;
 		float originalPosition = cam.transform.localPosition.x;
 		int shake = numberOfShakes;
@@ -102,14 +105,16 @@ public class EndGameTrigger : MonoBehaviour
 		Vector3 resetPosition = cam.transform.localPosition;
 		resetPosition.x = originalPosition;
 		cam.transform.localPosition = resetPosition;
+		shaking = false;
 	}
 
 	/// <summary>
-	/// Shaking runs only while canShake is true, which the trigger sequence holds for 3 seconds.
+	/// Shakes start only while canShake is true, which the trigger sequence holds for 3 seconds;
+	/// one at a time, so each starts from where the last one put the camera back.
 	/// </summary>
 	public virtual void Update()
 	{
-		if (canShake)
+		if (canShake && !shaking)
 		{
 			StartCoroutine(CameraShake());
 		}

@@ -243,6 +243,7 @@ public class Raycast_FuelMission : MonoBehaviour
                     needsFuelGUI.SetActive(false);
                     questionmarkGUI.SetActive(false);
                      bulbGUI.SetActive(false);
+                    fillJerryGUI.SetActive(false);
                     //This is run if a none tagged item is hit and turns the GUI off
 
                     }

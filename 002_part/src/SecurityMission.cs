@@ -571,7 +571,14 @@ public class SecurityMission : MonoBehaviour
 		lightController.LightsOff();
 		lowerventZone1.SetActive(false);
 		lowerventZone2.SetActive(false);
+		redStrip.SetActive(true);
+		greenStrip.SetActive(false);
+		upperventZone3.SetActive(false);
+		rayCastController.powerOn = false;
+		rayCastController.KeycardOff();
 		electricWater.SetActive(false);
+		waterNorm.SetActive(true);
+		waterHigh.SetActive(false);
 		waterFlash.SetActive(false);
 		normalScreens.SetActive(false);
 		blackScreen.SetActive(true);
