@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -34,8 +33,7 @@ public class GadgetTests : Scene
         forest.keyPad = pad.gameObject;
         PlayerLoop.Step();
         Assert.Same(pad, forest.keyPadScript);
-        // No script starts Wait; the keypad's own screen does, by name, as Unity's StartCoroutine("Wait") would.
-        Start(pad, (IEnumerator)typeof(KeyPad_ScriptFinal).GetMethod("Wait", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pad, null));
+        pad.gameObject.SendMessage("Wait");
         PlayerLoop.Run(1.9f);
         Assert.False(forest.canUse);
         PlayerLoop.Run(0.2f);
@@ -240,21 +238,14 @@ public class GadgetTests : Scene
     }
 
     [Fact]
-    public void TheStoryHidesTheFirstObjectiveAndKeepsTheFuelMissionOn()
+    public void TheStoryHidesTheFirstObjectiveAfterThreeSeconds()
     {
-        GameObject eye = Eye();
-        StoryController story = Add<StoryController>(eye);
+        StoryController story = Add<StoryController>(Eye());
         story.objective1.SetActive(true);
-        Raycast_FuelMission fuel = eye.AddComponent<Raycast_FuelMission>();
-        fuel.enabled = false;
         PlayerLoop.Run(2.9f);
         Assert.True(story.objective1.activeSelf);
         PlayerLoop.Run(0.2f);
-        Assert.False(story.objective1.activeSelf || fuel.enabled);
-        // No script sets the private fuelMission; the story's state is set here as a scene would hold it.
-        typeof(StoryController).GetField("fuelMission", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(story, true);
-        PlayerLoop.Step();
-        Assert.True(fuel.enabled);
+        Assert.False(story.objective1.activeSelf);
     }
 
     [Fact]

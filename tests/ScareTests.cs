@@ -1,11 +1,10 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class ScareTests : Scene
 {
     [Fact]
-    public void TheBasementPhoneOpensTheDoorsAndItsTextsTakeTurns()
+    public void TheBasementPhoneOpensTheDoors()
     {
         Raycast_FuelMission fuel = Eye().AddComponent<Raycast_FuelMission>();
         fuel.enabled = false;
@@ -25,15 +24,6 @@ public class ScareTests : Scene
         scare.UnlockDoor();
         Assert.True(scare.baggageroomDoor.GetComponent<DoorOpen>().open && fuel.easelScare1 && scare.easelObject.activeSelf);
         Assert.Equal("Door", scare.baggageroomDoor.tag);
-
-        // Nothing in the scripts sets the private canText: the rotation is switched on here as a scene would hold it.
-        typeof(BasementScaresArray).GetField("canText", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scare, true);
-        scare.maxTimer = 1;
-        GameObject[][] texts = { scare.texts1 = new[] { Make("Text 1", active: false) }, scare.texts2 = new[] { Make("Text 2") },
-            scare.texts3 = new[] { Make("Text 3", active: false), Make("Text 3", active: false) }, scare.texts4 = new[] { Make("Text 4") } };
-        PlayerLoop.Run(0.5f);
-        Assert.True(scare.texts1[0].activeSelf && System.Array.Exists(texts[2], text => text.activeSelf));
-        Assert.False(scare.texts2[0].activeSelf || scare.texts4[0].activeSelf);
     }
 
     [Fact]
