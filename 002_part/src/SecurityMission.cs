@@ -574,7 +574,6 @@ public class SecurityMission : MonoBehaviour
 		redStrip.SetActive(true);
 		greenStrip.SetActive(false);
 		upperventZone3.SetActive(false);
-		rayCastController.powerOn = false;
 		rayCastController.KeycardOff();
 		electricWater.SetActive(false);
 		waterNorm.SetActive(true);
