@@ -270,6 +270,15 @@ public class PowerTests : Scene
         Press(KeyCode.E);
         Assert.True(grid.zoneoneOn && grid.greenZone1.activeSelf);
         Assert.Equal(1, grid.powerLevel);
+
+        box.tag = "Respawn";
+        Press(KeyCode.E);
+        box.tag = "Campfire";
+        Press(KeyCode.E);
+        Assert.True(grid.zonetwoOn && grid.lightsOn && grid.normalScreens.activeSelf);
+        box.tag = "Finish";
+        Press(KeyCode.E);
+        Assert.True(grid.lowerGas.activeSelf && grid.blankScreens.activeSelf);
     }
 
     [Fact]

@@ -571,6 +571,7 @@ public class SecurityMission : MonoBehaviour
 		lightController.LightsOff();
 		lowerventZone1.SetActive(false);
 		lowerventZone2.SetActive(false);
+		lowerGas.SetActive(true);
 		redStrip.SetActive(true);
 		greenStrip.SetActive(false);
 		upperventZone3.SetActive(false);
@@ -580,6 +581,7 @@ public class SecurityMission : MonoBehaviour
 		waterHigh.SetActive(false);
 		waterFlash.SetActive(false);
 		normalScreens.SetActive(false);
+		blankScreens.SetActive(true);
 		blackScreen.SetActive(true);
 	}
 }
