@@ -31,6 +31,7 @@ public class TorchMineDoorTests : Scene
         Press(KeyCode.T, 0.04f);
         Assert.Equal(left + 60, battery.myTimer, 3);
         Assert.Equal(0, hud.playerState);
+        Assert.Equal(3f, battery.Flashlight.intensity);
     }
 
     [Theory]
@@ -58,7 +59,7 @@ public class TorchMineDoorTests : Scene
         ParticleSystem particles = mine.AddComponent<ParticleSystem>();
         Add<MineExplode>(mine);
         PlayerLoop.Step();
-        Assert.True(particles.isPlaying);
+        Assert.True(particles && particles.isPlaying);
         Assert.Contains("[sound] Mine Trigger: Hurt", Log);
         Assert.Contains("[sound] Mine Trigger: Explosion", Log);
         Assert.False(shell.enabled);

@@ -16,8 +16,9 @@ public class Battery_Images : MonoBehaviour {
 	void Update () {
 			
 			Battery_Detector Battery = gameObject.GetComponent<Battery_Detector>();			
-			// Reset every frame, so it stays 0 while myTimer is above 100.
+			// Reset every frame, so state and light stay full while myTimer is above 100.
 			Battery.playerState = 0;
+			Flashlight.light.intensity = 3.0f;
 			
 			if(myTimer>0&&Flashlight.light.enabled){
 				myTimer -= Time.deltaTime;

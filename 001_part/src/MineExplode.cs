@@ -18,7 +18,8 @@ public class MineExplode : MonoBehaviour {
 			particleSystem.Play();
 			audio.PlayOneShot(Hurt);
 			audio.PlayOneShot(Explosion);
-			Destroy(particleSystem);
+			// Removed once it has played its duration, so the explosion is seen.
+			Destroy(particleSystem, particleSystem.duration);
 			// Found by its scene name, not taken from this object.
 			Mine = GameObject.Find("Mine");
 			Mine.GetComponent<MeshRenderer>().enabled = false;

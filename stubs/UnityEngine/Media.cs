@@ -188,6 +188,8 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
+        /// <summary>Seconds one play lasts; 5, as a new system has.</summary>
+        public float duration = 5;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }

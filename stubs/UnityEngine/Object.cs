@@ -11,10 +11,10 @@ namespace UnityEngine
 
         public virtual string name { get { return objectName; } set { objectName = value; } }
 
-        /// <summary>Queued: the object goes at the end of the frame.</summary>
-        public static void Destroy(Object obj)
+        /// <summary>Queued: the object goes at the end of the frame, or of the first frame t seconds on.</summary>
+        public static void Destroy(Object obj, float t = 0)
         {
-            if (obj) PlayerLoop.destroyQueue.Add(obj);
+            if (obj) PlayerLoop.destroyQueue.Add((obj, Time.now + t));
         }
 
         public static void DontDestroyOnLoad(Object target)

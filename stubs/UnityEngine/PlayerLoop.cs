@@ -11,7 +11,7 @@ namespace UnityEngine
     public static class PlayerLoop
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static readonly List<Object> destroyQueue = new List<Object>();
+        internal static readonly List<(Object target, double time)> destroyQueue = new List<(Object, double)>();
         internal static double realTime;
         internal static bool inStep;
         static readonly List<Routine> routines = new List<Routine>();
@@ -89,8 +89,8 @@ namespace UnityEngine
             foreach (MonoBehaviour behaviour in Behaviours())
                 if (behaviour.started && Running(behaviour)) Send(behaviour, "OnGUI");
 
-            foreach (Object target in destroyQueue.ToArray()) Remove(target);
-            destroyQueue.Clear();
+            foreach ((Object target, double time) in destroyQueue.ToArray())
+                if (Time.now + 1e-5 >= time && destroyQueue.Remove((target, time))) Remove(target);
             if (Application.levelToLoad != null)
             {
                 Application.loadedLevelName = Application.levelToLoad;
