@@ -318,13 +318,14 @@ public class PowerTests : Scene
         PlayerLoop.Step();
         Assert.True(sounds.paintingScare.activeSelf);
         Assert.False(grid.scareCollider.activeSelf);
+        sounds.scienceScare.AddComponent<AudioSource>().clip = new AudioClip("scream", 1);
         thing.tag = "EaselSci";
-        PlayerLoop.Step();
-        thing.tag = "Untagged";
         PlayerLoop.Run(3.1f);
         Assert.True(sounds.scienceScare.activeSelf);
         Assert.Equal("Door", grid.scienceDoor.tag);
         Assert.False(grid.easelScienceCollider.activeSelf);
+        PlayerLoop.Run(26);
+        Assert.Equal(2, Log.Split("[sound] scienceScare").Length);
     }
 
     [Fact]

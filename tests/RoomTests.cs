@@ -119,6 +119,11 @@ public class RoomTests : Scene
         Assert.True(laundry.hasScared && steps.enabled && body.movedMachines.activeSelf && body.ambientLight.activeSelf);
         Assert.True(body.bodyDoor.GetComponent<DoorOpen>().open);
         Assert.False(body.blackOut.activeSelf || body.startedMachines.activeSelf);
+        Assert.True(laundry.questionMarkGUI.activeSelf && laundry.crosshairHigh.activeSelf);
+        thing.tag = "Untagged";
+        PlayerLoop.Step();
+        Assert.False(laundry.questionMarkGUI.activeSelf || laundry.crosshairHigh.activeSelf);
+        thing.tag = "Tent";
 
         Press(KeyCode.E);
         Assert.Contains("[sound] buttonAudio: button", Log);

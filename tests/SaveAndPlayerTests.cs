@@ -22,7 +22,7 @@ public class SaveAndPlayerTests : Scene
     {
         Interaction forest = Forest(out FadeInScriptWakeup_School fade, out CharacterController player);
         PlayerLoop.Step();
-        Assert.Contains("[error] KeyNotFoundException: ES2: nothing is saved under the key \"playerPosition\"", Log);
+        Assert.Contains("[error] KeyNotFoundException: ES2: nothing is saved under the key \"savedScene\"", Log);
         forest.isOff = forest.keyCollected = forest.isOpen = forest.gateOpen = forest.powerKey = true;
         forest.generatorOn = forest.powerOn = forest.firstMapCollected = fade.savedFade = true;
         forest.canUse = forest.canPull = false;
@@ -69,6 +69,8 @@ public class SaveAndPlayerTests : Scene
         PlayerLoop.Run(0.04f);
 
         PlayerLoop.Reset();
+        Application.LoadLevel("School");
+        PlayerLoop.Step();
         school = Add<SaveController_SaveScene>(Make("Save Spot"));
         school.school = true;
         Inventory batteries = school.interactionScript.AddComponent<Inventory>();
@@ -81,6 +83,12 @@ public class SaveAndPlayerTests : Scene
         Assert.Equal(V(1, 1, 2), light.player.transform.position);
         Assert.True(fire.canBuild && fire.fireLit && fire.tentBuilt);
         Assert.False(fire.hasBuilt || fire.hasLighter || fire.useOnce || fire.canBuild2);
+
+        Application.LoadLevel("Forest");
+        PlayerLoop.Step();
+        Forest(out _, out player);
+        PlayerLoop.Step();
+        Assert.Equal(V(5, 1, 7), player.transform.position);
     }
 
     static CharacterController Walker(string ground, out PlayerFootsteps steps, out CharacterMotor motor, out HeadBob bob)
@@ -115,6 +123,10 @@ public class SaveAndPlayerTests : Scene
         Assert.Equal(5, Log.Split("walkingWood").Length - 1);
         PlayerLoop.Run(0.5f);
         Assert.Equal(10, motor.movement.maxForwardSpeed);
+        GameObject.Find("Floor").SetActive(false);
+        Walk(player, V(0, 0, 0.05f), 2);
+        Assert.Equal(15, motor.movement.maxForwardSpeed);
+        Assert.True(steps.inWood);
     }
 
     [Fact]

@@ -80,13 +80,17 @@ public class TorchMineDoorTests : Scene
     public void ADoorSwingsOpenAndShutWithOneDoorSoundAtATime()
     {
         DoorOpen door = Door(tag: "Untagged");
+        DoorOpen low = Door(tag: "Untagged");
+        low.transform.eulerAngles = Vector3.zero;
         PlayerLoop.Step();
-        door.open = true;
+        door.open = low.open = true;
         PlayerLoop.Run(2);
         Assert.Equal(90, door.transform.eulerAngles.y, 0);
-        door.open = false;
+        Assert.Equal("(0.0, 270.0, 0.0)", low.transform.eulerAngles.ToString());
+        door.open = low.open = false;
         PlayerLoop.Run(2);
         Assert.Equal(180, door.transform.eulerAngles.y, 0);
+        Assert.Equal("(0.0, 0.0, 0.0)", low.transform.eulerAngles.ToString());
 
         SoundController sounds = Sounds();
         sounds.DoorOpen();
@@ -112,6 +116,7 @@ public class TorchMineDoorTests : Scene
 
         GameObject eye = Eye();
         eye.AddComponent<RaycastOpen>();
+        Animated(Make("Hall Door", "Door"), "Door_Open", "Door_Close");
         GameObject gym = Ahead("Door", "Gym Door");
         Animated(gym, "Door_Open", "Door_Close");
         PlayerLoop.Step();
@@ -121,5 +126,6 @@ public class TorchMineDoorTests : Scene
         gym.transform.position = V(0, 1.6f, 14);
         PlayerLoop.Step();
         Assert.Contains("[animation] Gym Door: Door_Close", Log);
+        Assert.DoesNotContain("Hall Door", Log);
     }
 }

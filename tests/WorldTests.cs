@@ -88,7 +88,7 @@ public class WorldTests : Scene
         damage.canBreath = true;
         PlayerLoop.Step();
         Assert.Equal(10, damage.playerHealth);
-        Assert.Contains("[sound] First Person Controller: buildUpSound", Log);
+        Assert.Equal(2, Log.Split("[sound] First Person Controller: buildUpSound").Length);
         PlayerLoop.Run(14.8f);
         Assert.Equal("", Application.loadedLevelName);
         PlayerLoop.Run(0.2f);
@@ -213,6 +213,13 @@ public class WorldTests : Scene
         PlayerLoop.Run(3);
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(0.006f, Time.fixedDeltaTime, 5);
+        Input.PressButton("Fire2");
+        PlayerLoop.Run(2);
+        Input.PressButton("Fire2");
+        PlayerLoop.Step();
+        Input.PressButton("Fire2");
+        PlayerLoop.Run(2);
+        Assert.Equal(0.3f, Time.timeScale);
     }
 
     [Fact]

@@ -149,9 +149,9 @@ public SoundController soundController;
 	
 	IEnumerator HideText2()
 	{
-		newText2.SetActive(false);
-		yield return new WaitForSeconds(maxTimer);
 		newText2.SetActive(true);
+		yield return new WaitForSeconds(maxTimer);
+		newText2.SetActive(false);
 	}
 	
 	IEnumerator HideText3()
@@ -163,8 +163,8 @@ public SoundController soundController;
 	
 	IEnumerator HideText4()
 	{
-		newText4.SetActive(false);
-		yield return new WaitForSeconds(maxTimer);
 		newText4.SetActive(true);
+		yield return new WaitForSeconds(maxTimer);
+		newText4.SetActive(false);
 	}
 }

@@ -25,13 +25,13 @@ public class DoorOpen : MonoBehaviour
 		{
 			// Each frame closes deltaTime*smooth of the remaining gap, so the swing eases out: at
 			// 60 fps and smooth 4, about 6.7% per frame.
-			transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, openRot, Time.deltaTime * smooth); 
+			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(openRot), Time.deltaTime * smooth); 
 			
 		}
 			
 		else if (!open)
 		{
-			transform.eulerAngles = Vector3.Slerp(transform.eulerAngles, defaultRot, Time.deltaTime * smooth); 
+			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.Euler(defaultRot), Time.deltaTime * smooth); 
 		}
 	
 	}

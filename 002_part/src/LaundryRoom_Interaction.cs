@@ -136,6 +136,11 @@ public class LaundryRoom_Interaction : MonoBehaviour {
 				}
 				
 			}
+
+			else {
+				CrosshairNormal ();
+				questionMarkGUI.SetActive (false);
+			}
 		}
 
 		else {

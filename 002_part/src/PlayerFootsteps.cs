@@ -67,37 +67,39 @@ public class PlayerFootsteps : MonoBehaviour
 	{
 		if (!singleFootstep)
 		{
-			// The ray has no length limit and its result is unchecked; a miss leaves footstepHit
-			// without a collider.
-			Physics.Raycast(transform.position, rayDown, out footstepHit);
-			if (footstepHit.collider.CompareTag("Terrain"))
+			// The ray has no length limit; over nothing it meets no collider, and the surface stays as
+			// it was.
+			if (Physics.Raycast(transform.position, rayDown, out footstepHit))
 			{
-				inGrass = true;
-				inWood = false;
-				inWater = false;
-			}
-			else
-			{
-				if (footstepHit.collider.CompareTag("Wood"))
+				if (footstepHit.collider.CompareTag("Terrain"))
 				{
-					inGrass = false;
-					inWood = true;
+					inGrass = true;
+					inWood = false;
 					inWater = false;
 				}
 				else
 				{
-					if (footstepHit.collider.CompareTag("Water"))
+					if (footstepHit.collider.CompareTag("Wood"))
 					{
 						inGrass = false;
-						inWood = false;
-						inWater = true;
+						inWood = true;
+						inWater = false;
 					}
 					else
 					{
-						// Any other tagged surface counts as grass.
-						inGrass = true;
-						inWood = false;
-						inWater = false;
+						if (footstepHit.collider.CompareTag("Water"))
+						{
+							inGrass = false;
+							inWood = false;
+							inWater = true;
+						}
+						else
+						{
+							// Any other tagged surface counts as grass.
+							inGrass = true;
+							inWood = false;
+							inWater = false;
+						}
 					}
 				}
 			}

@@ -18,13 +18,15 @@ public class RaycastOpen : MonoBehaviour
 		// The flag is reset every frame, so only a door hit in this same frame can trigger the
 		// close.
 		bool flag = false;
-		// Uses the first object tagged "Door", which may differ from the one the ray hit.
+		// Starts as the first object tagged "Door"; a door the ray opens takes its place, so the
+		// close below plays on that same door.
 		GameObject door = GameObject.FindWithTag("Door");
 		if (Physics.Raycast(transform.position, transform.forward, out hit, distanceOfPlayer))
 		{
 			if (hit.collider.gameObject.tag == "Door" && !flag)
 			{
 				hit.collider.gameObject.GetComponent<Animation>().Play("Door_Open");
+				door = hit.collider.gameObject;
 				flag = true;
 			}
 			// Closing needs the player outside the z range of -11 to 11 while still looking at a

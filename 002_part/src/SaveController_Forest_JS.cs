@@ -35,8 +35,10 @@ public class SaveController_Forest_JS : MonoBehaviour
 
 	public virtual void Start()
 	{
-		// Loads unconditionally on scene start, so the keys must already exist in the save file.
-		player.transform.position  = ES2.Load<Vector3>("playerPosition");
+		// Loads unconditionally on scene start, so the keys must already exist in the save file. The
+		// position is loaded only when this scene was the one saved, as the other scene saves it too.
+		if (ES2.Load<string>("savedScene") == Application.loadedLevelName)
+			player.transform.position  = ES2.Load<Vector3>("playerPosition");
 		Interaction interactionClass = (Interaction)interactionScript.GetComponent(typeof(Interaction));
 		interactionClass.isOff  = ES2.Load<bool>("isOff");
 		interactionClass.keyCollected  = ES2.Load<bool>("keyCollected");

@@ -30,8 +30,10 @@ public class SaveController_LightScene_JS : MonoBehaviour
 
 	public virtual void Start()
 	{
-		// Runs on every scene start and overwrites the scene's initial values with the saved ones.
-		player.transform.position  = ES2.Load<Vector3>("playerPosition");
+		// Runs on every scene start and overwrites the scene's initial values with the saved ones;
+		// the position only when this scene was the one saved, as the other scene saves it too.
+		if (ES2.Load<string>("savedScene") == Application.loadedLevelName)
+			player.transform.position  = ES2.Load<Vector3>("playerPosition");
 		FireRaycast_Collection interactionClass = (FireRaycast_Collection)interactionScript.GetComponent(typeof(FireRaycast_Collection));
 		interactionClass.canBuild  = ES2.Load<bool>("canBuild");
 		interactionClass.hasBuilt  = ES2.Load<bool>("hasBuilt");

@@ -463,8 +463,8 @@ public class SecurityMission : MonoBehaviour
 			//Door opens in studio room for keycard
 			else if(hit.collider.CompareTag ("EaselSci"))
 			{
-				// No one-shot guard here; the coroutine starts again each frame until
-				// easelScienceCollider is disabled at its end.
+				// Untagging the easel makes this a one-time trigger, as with the radio.
+				hit.collider.tag = ("Untagged");
 				StartCoroutine(ScienceScare());
 			}
 		}

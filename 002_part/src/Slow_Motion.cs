@@ -24,6 +24,8 @@ public class Slow_Motion : MonoBehaviour
 			}
 			else
 			{
+				// Ending it by hand starts the next slow-motion period from a full allowance.
+				currentSlowMo = 0;
 				Time.timeScale = 1f;
 			}
 			// Scales the physics step with time scale so physics stays smooth; 0.3 gives 0.006

@@ -9,6 +9,7 @@ public class SwampDeathZone : MonoBehaviour
     public AudioClip buildUpSound;
     public float maxTimer;
     public CharacterController controller;
+    private bool buildingUp;
 
     /// <summary>
     /// Both values start at 20 seconds; the inspector may override them.
@@ -31,9 +32,12 @@ public class SwampDeathZone : MonoBehaviour
         {
             // With the defaults, about 20 seconds of continuous time in the swamp ends the game.
             timer -= UnityEngine.Time.deltaTime;
-            // This call runs every frame while in the swamp, so a new copy of the clip starts each
-            // frame.
-            audio.PlayOneShot(buildUpSound);
+            // The clip starts once for each visit to the swamp.
+            if (!buildingUp)
+            {
+                audio.PlayOneShot(buildUpSound);
+                buildingUp = true;
+            }
             // The controller shrinks by 0.1 units per second, about 2 units over the default 20
             // seconds, and is not restored on leaving.
             controller.height = controller.height - 0.1f * UnityEngine.Time.deltaTime;
@@ -44,6 +48,7 @@ public class SwampDeathZone : MonoBehaviour
             // across visits.
             timer = maxTimer;
             audio.Stop();
+            buildingUp = false;
         }
         if (timer > 0)
         {

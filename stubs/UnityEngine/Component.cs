@@ -54,7 +54,7 @@ namespace UnityEngine
         public Vector3 forward { get { return TransformDirection(Vector3.forward); } }
         public Vector3 up { get { return TransformDirection(Vector3.up); } }
 
-        Quaternion rotation { get { return Quaternion.Euler(euler); } }
+        public Quaternion rotation { get { return Quaternion.Euler(euler); } set { euler = value.eulerAngles; } }
 
         public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 

@@ -36,20 +36,6 @@ namespace UnityEngine
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * Mathf.Clamp01(t); }
 
-        /// <summary>Turns the direction and interpolates the length; Lerp when either vector is zero.</summary>
-        public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float lengthA = a.magnitude, lengthB = b.magnitude;
-            if (lengthA < 1e-5f || lengthB < 1e-5f) return Lerp(a, b, t);
-            Vector3 from = a / lengthA, to = b / lengthB;
-            float cos = Math.Clamp(Dot(from, to), -1f, 1f);
-            Vector3 across = (to - from * cos).normalized;
-            if (across == zero && cos < 0) across = Cross(from, Math.Abs(from.x) < 0.9f ? new Vector3(1, 0, 0) : up).normalized;
-            double angle = Math.Acos(cos) * t;
-            return (from * (float)Math.Cos(angle) + across * (float)Math.Sin(angle)) * Mathf.Lerp(lengthA, lengthB, t);
-        }
-
         public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
         public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
         public override bool Equals(object other) { return other is Vector3 v && this == v; }
@@ -73,6 +59,17 @@ namespace UnityEngine
         public static Quaternion Euler(Vector3 euler)
         {
             return AngleAxis(euler.y, Vector3.up) * AngleAxis(euler.x, new Vector3(1, 0, 0)) * AngleAxis(euler.z, Vector3.forward);
+        }
+
+        /// <summary>Turns from a toward b by the share t of the angle between them, the short way round.</summary>
+        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
+        {
+            t = Mathf.Clamp01(t);
+            float cos = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w, side = cos < 0 ? -1 : 1;
+            double angle = Math.Acos(Math.Min(1, cos * side));
+            if (angle < 1e-6) return b;
+            float fromA = (float)(Math.Sin((1 - t) * angle) / Math.Sin(angle)), toB = side * (float)(Math.Sin(t * angle) / Math.Sin(angle));
+            return new Quaternion(fromA * a.x + toB * b.x, fromA * a.y + toB * b.y, fromA * a.z + toB * b.z, fromA * a.w + toB * b.w);
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)
