@@ -74,7 +74,6 @@ public class GadgetTests : Scene
         GameObject thing = Ahead("pickup", "Thing");
         PlayerLoop.Step();
         Assert.Contains("Box (412, 284, 150, 20) Pick me up!", GUI.Drawn);
-        Assert.Contains("We have wood!", Log);
         Press(KeyCode.E, 0.04f);
         Assert.False(pick.testObj);
         thing.tag = "Ladder";
@@ -86,6 +85,9 @@ public class GadgetTests : Scene
         PlayerLoop.Step();
         Assert.True(card.hasKeyCard);
         Assert.False(card.keyCard.activeSelf);
+        thing.tag = "Wood";
+        PlayerLoop.Step();
+        Assert.Contains("We have wood!", Log);
     }
 
     [Fact]

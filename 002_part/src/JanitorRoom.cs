@@ -66,6 +66,9 @@ public class JanitorRoom : MonoBehaviour {
 				questionMarkGUI.SetActive(false);
 		}
 
+		else
+			questionMarkGUI.SetActive(false);
+
 	}
 
 	public virtual IEnumerator Swap(){

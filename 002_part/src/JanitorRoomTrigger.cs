@@ -27,8 +27,8 @@ public class JanitorRoomTrigger : MonoBehaviour {
 
 			torch.SetActive (false);
 
-			// This keeps the trigger active, so entering again repeats all these steps.
-			gameObject.SetActive (true);
+			// The trigger switches itself off, so these steps run once.
+			gameObject.SetActive (false);
 		}
 	}
 

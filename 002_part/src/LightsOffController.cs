@@ -33,12 +33,12 @@ public class LightsOffController : MonoBehaviour {
 		// These are shared material assets, so shader changes affect every object using them and
 		// persist in the editor.
 		flouresantMat.shader = shader2;
-		flouresantMat.SetColor ("MainColor", Color.white);
+		flouresantMat.SetColor ("_Color", Color.white);
 		
 		bulkheadredMat.shader = shader2;
-		bulkheadredMat.SetColor ("MainColor", Color.red);
+		bulkheadredMat.SetColor ("_Color", Color.red);
 		bulkheadwhiteMat.shader = shader2;
-		bulkheadwhiteMat.SetColor ("MainColor", Color.white);
+		bulkheadwhiteMat.SetColor ("_Color", Color.white);
 	
 	}
 
@@ -63,14 +63,15 @@ public class LightsOffController : MonoBehaviour {
 
 
 		flouresantMat.shader = shader2;
-		flouresantMat.SetColor ("MainColor", Color.white);
+		flouresantMat.SetColor ("_Color", Color.white);
 		
 		bulkheadredMat.shader = shader2;
-		bulkheadredMat.SetColor ("MainColor", Color.red);
+		bulkheadredMat.SetColor ("_Color", Color.red);
 		bulkheadwhiteMat.shader = shader2;
-		bulkheadwhiteMat.SetColor ("MainColor", Color.white);
+		bulkheadwhiteMat.SetColor ("_Color", Color.white);
 		
 		pointLights.SetActive (true);
+		generatorSound.SetActive (true);
 
 		lightSounds.SetActive(true);
 		
@@ -82,12 +83,12 @@ public class LightsOffController : MonoBehaviour {
 
 
 		flouresantMat.shader = shader2;
-		flouresantMat.SetColor ("MainColor", Color.white);
+		flouresantMat.SetColor ("_Color", Color.white);
 		
 		bulkheadredMat.shader = shader2;
-		bulkheadredMat.SetColor ("MainColor", Color.red);
+		bulkheadredMat.SetColor ("_Color", Color.red);
 		bulkheadwhiteMat.shader = shader2;
-		bulkheadwhiteMat.SetColor ("MainColor", Color.white);
+		bulkheadwhiteMat.SetColor ("_Color", Color.white);
 		
 
 

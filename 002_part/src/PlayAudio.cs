@@ -18,9 +18,8 @@ public class PlayAudio : MonoBehaviour
 			audioObject.audio.Play();
 			gameObject.SetActive(false);
 		}
-		// This block is outside the Player check, so any collider entering arms the enemy and
-		// lower collider when schoolUpper is set.
-		if (schoolUpper)
+		// Only the player arms the enemy and lower collider, and only when schoolUpper is set.
+		if (schoolUpper && Col.CompareTag("Player"))
 		{
 			enemy.SetActive(true);
 			lowerCollider.SetActive(true);

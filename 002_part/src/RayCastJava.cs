@@ -12,9 +12,8 @@ public class RayCastJava : MonoBehaviour
 	{
 		Vector3 vector3 = transform.TransformDirection(Vector3.forward);
 		RaycastHit hit = default(RaycastHit);
-		// Because of the OR, any hit within 2 units logs, whatever its tag; wood-tagged hits log
-		// at any range.
-		if (Physics.Raycast(transform.position, vector3, out hit) && (hit.distance <= 2f || hit.collider.gameObject.tag == "Wood"))
+		// Logs only a wood-tagged hit within 2 units.
+		if (Physics.Raycast(transform.position, vector3, out hit) && (hit.distance <= 2f && hit.collider.gameObject.tag == "Wood"))
 		{
 			print("We have wood!");
 		}

@@ -250,6 +250,17 @@ public class Raycast_FuelMission : MonoBehaviour
 
              }
 
+        else
+            {
+            //Nothing hit within rayLength turns the GUI off as well
+            generatorGUI.SetActive(false);
+            enemyJerryGUI.SetActive(false);
+            needsFuelGUI.SetActive(false);
+            questionmarkGUI.SetActive(false);
+            bulbGUI.SetActive(false);
+            fillJerryGUI.SetActive(false);
+            }
+
     }
 
 

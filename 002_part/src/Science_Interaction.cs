@@ -93,8 +93,8 @@ public class Science_Interaction : UnityEngine.MonoBehaviour
 				this.CrosshairHighlight();
 				if (UnityEngine.Input.GetKeyDown("e"))
 				{
-					// usedOnce is set to true inside the first block, so the second block also
-					// runs on that same press, repeating the click and the screen switches.
+					// The first press also starts the projector; later presses only switch the
+					// screens back.
 					if (!usedOnce)
 					{
 						StartCoroutine(soundController.ComputerClick());
@@ -109,7 +109,7 @@ public class Science_Interaction : UnityEngine.MonoBehaviour
 						canUse2 = true;
 						usedOnce = true;
 					}
-					if (usedOnce)
+					else if (usedOnce)
 					{
 						StartCoroutine(soundController.ComputerClick());
 						textScreen.SetActive(true);
@@ -145,6 +145,12 @@ public class Science_Interaction : UnityEngine.MonoBehaviour
 					useElevator = false;
 					StartCoroutine(WaitForLift());
 				}
+			}
+			else
+			{
+				showGUI = false;
+				this.CrosshairNormal();
+				door = null;
 			}
 		}
 		else

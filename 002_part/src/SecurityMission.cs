@@ -435,6 +435,17 @@ public class SecurityMission : MonoBehaviour
 			{
 				pullbackCollider.SetActive(true);
 			}
+
+			// Anything else hides the prompts too; the crosshair is left to rayCastController, whose
+			// own ray also highlights doors.
+			else
+			{
+				gasmaskGUI.SetActive(false);
+				gasmaskfilterGUI.SetActive(false);
+				keycardStoreGUI.SetActive(false);
+				needpowerGUI.SetActive(false);
+				keycardGUI.SetActive(false);
+			}
 			
 			//Radio rayCast to artist studio
 			if(hit.collider.CompareTag("OilSpill"))

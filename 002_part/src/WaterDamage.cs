@@ -36,8 +36,8 @@ public class WaterDamage : MonoBehaviour
 			
 			if(!audio.isPlaying && hasWait)
 			{
-				audio.Play();
 				audio.clip = choking;
+				audio.Play();
 				// hasWait blocks a restart for about 1 s, and playOnce is set only after that, so
 				// the reset below needs at least one full Wait cycle.
 				StartCoroutine(Wait());
