@@ -18,9 +18,8 @@ public class RaycastOpen : MonoBehaviour
 		// The flag is reset every frame, so only a door hit in this same frame can trigger the
 		// close.
 		bool flag = false;
-		// Starts as the first object tagged "Door"; a door the ray opens takes its place, so the
-		// close below plays on that same door.
-		GameObject door = GameObject.FindWithTag("Door");
+		// The door the ray opens this frame, which the close below plays on.
+		GameObject door = null;
 		if (Physics.Raycast(transform.position, transform.forward, out hit, distanceOfPlayer))
 		{
 			if (hit.collider.gameObject.tag == "Door" && !flag)

@@ -104,11 +104,6 @@ namespace UnityEngine
             return PlayerLoop.objects.Find(o => o.active && o.name == name);
         }
 
-        public static GameObject FindWithTag(string tag)
-        {
-            return PlayerLoop.objects.Find(o => o.active && o.tag == tag);
-        }
-
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
