@@ -10,13 +10,12 @@ public class CameraZoom_GameSmooth : MonoBehaviour {
 
     void Update ()
     {        
-        bool flag = true;
         // Right mouse button toggles between zoom and normal field of view.
         if(Input.GetMouseButtonDown(1))
         {
 	        isZoomed = !isZoomed;
 	    }
-	     if(isZoomed == flag)
+	     if(isZoomed == true)
         {
 	        // Each frame closes deltaTime*smooth of the remaining gap. At 60 fps with smooth 5,
 	        // that is about 8%, so the field of view eases in and never snaps.

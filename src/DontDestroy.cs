@@ -21,8 +21,7 @@ public bool destroyed = false;
 	/// </summary>
 	public void Update()
 	{
-	bool flag = true;
-	if(destroyed == flag)
+	if(destroyed == true)
 	enabled = false;
 	}
 }

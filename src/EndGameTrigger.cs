@@ -89,9 +89,8 @@ public class EndGameTrigger : MonoBehaviour
 		while (shake != 0)
 		{
 			float timer = (Time.time - hitTime) * shakeSpeed;
-			float num = originalPosition + (Mathf.Sin(timer) * shakeDistance);
 			Vector3 localPosition = cam.transform.localPosition;
-			localPosition.x = num;
+			localPosition.x = originalPosition + (Mathf.Sin(timer) * shakeDistance);
 			cam.transform.localPosition = localPosition;
 			if (timer > 6.2831855f)
 			{

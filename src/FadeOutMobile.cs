@@ -10,17 +10,15 @@ public class FadeOutMobile : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (canFade == flag)
+		if (canFade == true)
 		{
 			// Alpha rises by 0.6 per second only while timer is non-negative; timer keeps counting
 			// down afterwards.
 			timer -= Time.deltaTime;
 			if (!(timer < (float)0))
 			{
-				float num = this.renderer.material.color.a + (0.6f * Time.deltaTime);
 				Color color = this.renderer.material.color;
-				color.a = num;
+				color.a += 0.6f * Time.deltaTime;
 				this.renderer.material.color = color;
 			}
 		}

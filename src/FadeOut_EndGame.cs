@@ -28,9 +28,8 @@ public class FadeOut_EndGame : MonoBehaviour
 		timer -= Time.deltaTime;
 		if (!(timer < (float)0))
 		{
-			float num = this.renderer.material.color.a + (fadeAmount * Time.deltaTime);
 			Color color = this.renderer.material.color;
-			color.a = num;
+			color.a += fadeAmount * Time.deltaTime;
 			this.renderer.material.color = color;
 		}
 		if (!(timer > (float)0))

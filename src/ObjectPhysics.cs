@@ -19,10 +19,7 @@ public class ObjectPhysics : MonoBehaviour
 			// Skips hits while moving mostly downward, so standing on a body does not push it.
 			if (!(hit.moveDirection.y < -0.3f))
 			{
-				float x = hit.moveDirection.x;
-				float _ = 0;
-				Vector3 z = hit.moveDirection;
-				Vector3 pushDir = new Vector3(x, _, z.z);
+				Vector3 pushDir = new Vector3(hit.moveDirection.x, 0, hit.moveDirection.z);
 				// Vertical push is zeroed; e.g. direction (1,0,0) sets velocity (2,0,0).
 				body.velocity = pushDir * pushPower;
 			}

@@ -19,10 +19,7 @@ public class ObjectPush : MonoBehaviour
 			// Ignores steep downward hits so landing on a body does not shove it.
 			if (!(hit.moveDirection.y < -0.3f))
 			{
-				float x = hit.moveDirection.x;
-				float _ = 0;
-				Vector3 z = hit.moveDirection;
-				Vector3 pushDir = new Vector3(x, _, z.z);
+				Vector3 pushDir = new Vector3(hit.moveDirection.x, 0, hit.moveDirection.z);
 				// Replaces the body's velocity rather than adding force.
 				body.velocity = pushDir * pushPower;
 			}

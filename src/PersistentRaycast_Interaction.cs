@@ -71,7 +71,6 @@ public class PersistentRaycast_Interaction : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool hitdoor = true;
 		RaycastHit hit = default(RaycastHit);
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
 		if (Physics.Raycast(transform.position, fwd, out hit, (float)rayLength))
@@ -89,7 +88,7 @@ public class PersistentRaycast_Interaction : MonoBehaviour
 				}
 				else
 				{
-					if (Input.GetKeyDown("e") && ((DoorOpen)door.GetComponent(typeof(DoorOpen))).open == hitdoor)
+					if (Input.GetKeyDown("e") && ((DoorOpen)door.GetComponent(typeof(DoorOpen))).open == true)
 					{
 						((DoorOpen)door.GetComponent(typeof(DoorOpen))).open = false;
 						soundController.DoorClose();

@@ -228,7 +228,7 @@ public class PowerMissionSchool_Old : MonoBehaviour
         StartCoroutine(soundController.PowerDown());
 
 
-        stringToEdit = stringToEdit = string.Empty;
+        stringToEdit = string.Empty;
         usedLevers = 0;
 
         switch1Red.SetActive(true);

@@ -36,8 +36,7 @@ public class Raycast : MonoBehaviour
 	/// </summary>
 	public void OnGUI()
 	{
-		bool flag = true;
-		if (canHover == flag)
+		if (canHover == true)
 		{
 			GUI.Box(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 100, 150, 20), "Pick me up!");
 		}

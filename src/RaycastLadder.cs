@@ -21,7 +21,6 @@ public class RaycastLadder : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
 		Vector3 direction = transform.TransformDirection(Vector3.forward);
 		RaycastHit hit = default(RaycastHit);
 		if (Physics.Raycast(transform.position, direction, out hit) && hit.distance <= 2f && hit.collider.gameObject.tag == "Ladder")
@@ -35,7 +34,7 @@ public class RaycastLadder : MonoBehaviour
 			}
 			// Leaving the ladder's ray keeps the last enabled state, so movement can stay disabled
 			// after looking away.
-			if (pressed == flag)
+			if (pressed == true)
 			{
 				InputScript.enabled = false;
 			}
@@ -56,8 +55,7 @@ public class RaycastLadder : MonoBehaviour
 
 	public void OnGUI()
 	{
-		bool flag = true;
-		if (canHover == flag)
+		if (canHover == true)
 		{
 			GUI.Box(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 100, 150, 20), "Pick me up!");
 		}

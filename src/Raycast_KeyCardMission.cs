@@ -10,7 +10,6 @@ public class Raycast_KeyCardMission : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-		bool condition = true;
 		UnityEngine.RaycastHit hit = default(UnityEngine.RaycastHit);
 		UnityEngine.Vector3 forward = transform.TransformDirection(UnityEngine.Vector3.forward);
 		if (UnityEngine.Physics.Raycast(transform.position, forward, out hit, rayLength))
@@ -21,7 +20,7 @@ public class Raycast_KeyCardMission : UnityEngine.MonoBehaviour
 				keyCard.SetActive(false);
 				hasKeyCard = true;
 			}
-			else if (hit.collider.CompareTag("KeyCardScanner") && hasKeyCard == condition)
+			else if (hit.collider.CompareTag("KeyCardScanner") && hasKeyCard == true)
 			{
 			}
 		}

@@ -25,7 +25,6 @@ public class Raycast_LighterMission : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-		bool condition = true;
 		UnityEngine.RaycastHit hit = default(UnityEngine.RaycastHit);
 		UnityEngine.Vector3 forward = transform.TransformDirection(UnityEngine.Vector3.forward);
 		if (UnityEngine.Physics.Raycast(transform.position, forward, out hit, rayLength))
@@ -37,7 +36,7 @@ public class Raycast_LighterMission : UnityEngine.MonoBehaviour
 				// up.
 				if (timer > 0)
 				{
-					if (hasLighterFuel == condition && UnityEngine.Input.GetKeyDown("e"))
+					if (hasLighterFuel == true && UnityEngine.Input.GetKeyDown("e"))
 					{
 						StartCoroutine(this.SetFire());
 					}
@@ -45,7 +44,7 @@ public class Raycast_LighterMission : UnityEngine.MonoBehaviour
 			}
 			// The countdown falls only on frames when the ray hits something, so time spent
 			// looking at nothing does not count.
-			if (hasLooked == condition)
+			if (hasLooked == true)
 				timer -= UnityEngine.Time.deltaTime;
 			// Once the timer runs out it stays at zero and the lighter prompt is no longer
 			// handled. With 30 seconds the player has that long after first seeing the spill.

@@ -46,7 +46,6 @@ public class Science_Interaction : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-		bool condition = true;
 		UnityEngine.RaycastHit hit = default(UnityEngine.RaycastHit);
 		UnityEngine.Vector3 fwd = transform.TransformDirection(UnityEngine.Vector3.forward);
 		if (UnityEngine.Physics.Raycast(transform.position, fwd, out hit, rayLength))
@@ -61,7 +60,7 @@ public class Science_Interaction : UnityEngine.MonoBehaviour
 					((DoorOpen)door.GetComponent(typeof(DoorOpen))).open = true;
 					soundController.DoorOpen();
 				}		
-				else if (UnityEngine.Input.GetKeyDown("e") && ((DoorOpen)door.GetComponent(typeof(DoorOpen))).open == condition)
+				else if (UnityEngine.Input.GetKeyDown("e") && ((DoorOpen)door.GetComponent(typeof(DoorOpen))).open == true)
 				{
 					((DoorOpen)door.GetComponent(typeof(DoorOpen))).open = false;
 					soundController.DoorClose();
@@ -73,7 +72,7 @@ public class Science_Interaction : UnityEngine.MonoBehaviour
 				this.CrosshairHighlight();
 				if (UnityEngine.Input.GetKeyDown("e"))
 				{
-					((NoteViewer)note.GetComponent(typeof(NoteViewer))).enabled = condition;
+					((NoteViewer)note.GetComponent(typeof(NoteViewer))).enabled = true;
 					StartCoroutine(((NoteViewer)note.GetComponent(typeof(NoteViewer))).ShowNote());
 					StartCoroutine(soundController.CollectNote());
 					this.CrosshairNormal();

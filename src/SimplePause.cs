@@ -25,8 +25,7 @@ public class SimplePause : UnityEngine.MonoBehaviour
     {
 		if (pauseGame)
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), pauseScreen);
-		bool condition = true;
-        if (showGUI == condition)
+        if (showGUI == true)
 		{
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(500,700,100,30),"Exit Game"))
 			{ 

@@ -21,16 +21,15 @@ public class StoryController : MonoBehaviour
 
     public virtual void Update()
     {
-        bool a = true;
         // While fuelMission is set, the fuel mission raycast is enabled every frame; nothing here
         // turns it off again.
-        if (fuelMission == a)
+        if (fuelMission == true)
         {
             ((Raycast_FuelMission)GetComponent(typeof(Raycast_FuelMission))).enabled = true;
         }
         else
         {
-            if (securityRoom == a)
+            if (securityRoom == true)
             {
                 return;
             }

@@ -27,8 +27,7 @@ public class SwampDeathZone : MonoBehaviour
 
     public virtual void Update()
     {
-        bool a = true;
-        if (inSwamp == a)
+        if (inSwamp == true)
         {
             // With the defaults, about 20 seconds of continuous time in the swamp ends the game.
             timer -= UnityEngine.Time.deltaTime;

@@ -29,9 +29,8 @@ public class TTController : MonoBehaviour
 
 	public void OnGUI()
 	{
-		bool flag = true;
 		GUI.Box(new Rect(10, 10, 50, 20), string.Empty + timer.ToString("0"));
-		if (guiShow == flag)
+		if (guiShow == true)
 		{
 			GUI.Box(new Rect(65, 10, 50, 20), "+" + addTime.ToString("0"));
 			// Starts a new coroutine on every OnGUI call while shown; each sets guiShow false

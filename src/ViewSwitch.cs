@@ -22,13 +22,12 @@ public class ViewSwitch : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
 		if (Input.GetKeyDown("c"))
 		{
 			camSwitch = !camSwitch;
 		}
 		// Cameras are set every frame from the flag, keeping exactly one enabled.
-		if (camSwitch == flag)
+		if (camSwitch == true)
 		{
 			FPScamera.GetComponent<Camera>().enabled = false;
 			TPcamera.GetComponent<Camera>().enabled = true;
