@@ -135,30 +135,30 @@ public class EndGameTrigger : MonoBehaviour
 				((CharacterController)player.GetComponent(typeof(CharacterController))).enabled = false;
 				// Timeline after entry: doors close at 9 s, bang at 14 s, halt at 19 s, shake from
 				// 30 to 33 s, alarm at 33 s, gas at 36 s, white fade at 39 s, fade audio at 49 s.
-				yield return new WaitForSeconds((float)9);
+				yield return new WaitForSeconds(9);
 				elevDoor1.animation.Play("LiftDoor_EndGameClose1");
 				elevDoor2.animation.Play("LiftDoor_EndGameClose2");
 				doorSound.SetActive(true);
-				yield return new WaitForSeconds((float)5);
+				yield return new WaitForSeconds(5);
 				doorBang.SetActive(true);
-				yield return new WaitForSeconds((float)5);
+				yield return new WaitForSeconds(5);
 				liftHalt.SetActive(true);
-				yield return new WaitForSeconds((float)11);
+				yield return new WaitForSeconds(11);
 				canShake = true;
-				yield return new WaitForSeconds((float)3);
+				yield return new WaitForSeconds(3);
 				canShake = false;
 				soundController.ElevAlarm();
 				liftlightModel.SetActive(false);
 				liftLight.SetActive(false);
 				redLight.SetActive(true);
 				redLight.animation.Play();
-				yield return new WaitForSeconds((float)3);
+				yield return new WaitForSeconds(3);
 				gasFilling.audio.Play();
 				// After this wait, enabling FadeOut_EndGame starts the white fade, which loads its
 				// level once its timer runs out.
-				yield return new WaitForSeconds((float)3);
+				yield return new WaitForSeconds(3);
 				((FadeOut_EndGame)fadeWhite.GetComponent(typeof(FadeOut_EndGame))).enabled = true;
-				yield return new WaitForSeconds((float)10);
+				yield return new WaitForSeconds(10);
 				fadeAudio.SetActive(true);
 			}
 			// endGame and diarrhea are checked separately; with both set, this branch runs after
@@ -169,7 +169,7 @@ public class EndGameTrigger : MonoBehaviour
 				// canUse1 is set when the sound starts; this trigger deactivates itself 17 s
 				// later.
 				interactionScript.canUse1 = true;
-				yield return new WaitForSeconds((float)17);
+				yield return new WaitForSeconds(17);
 				diarrheaSound.SetActive(false);
 				this.gameObject.SetActive(false);
 			}

@@ -65,7 +65,7 @@ public class FadeInScriptWakeup_School : MonoBehaviour
 		for (int i2 = 1; i2 <= 5; i2 = i2 + 1)
 		{
 			Color color5 = phoneModel.transform.renderer.material.color;
-			color5.a = 1 - (1 / (float)5);
+			color5.a = 1 - (1 / 5f);
 			phoneModel.transform.renderer.material.color = color5;
 			yield return new WaitForSeconds(1);
 		}

@@ -15,7 +15,7 @@ public class FadeOutMobile : MonoBehaviour
 			// Alpha rises by 0.6 per second only while timer is non-negative; timer keeps counting
 			// down afterwards.
 			timer -= Time.deltaTime;
-			if (!(timer < (float)0))
+			if (!(timer < 0))
 			{
 				Color color = this.renderer.material.color;
 				color.a += 0.6f * Time.deltaTime;

@@ -26,13 +26,13 @@ public class FadeOut_EndGame : MonoBehaviour
 	public virtual void Update()
 	{
 		timer -= Time.deltaTime;
-		if (!(timer < (float)0))
+		if (!(timer < 0))
 		{
 			Color color = this.renderer.material.color;
 			color.a += fadeAmount * Time.deltaTime;
 			this.renderer.material.color = color;
 		}
-		if (!(timer > (float)0))
+		if (!(timer > 0))
 		{
 			timer = 0;
 			Application.LoadLevel(level);

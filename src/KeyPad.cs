@@ -12,7 +12,7 @@ public class KeyPad : MonoBehaviour
 		GUI.Box (new Rect(10,10,300,300), new GUIContent( icon));
 		
 		// Masks input with '*' and caps it at 35 characters.
-		playerPassword = GUI.PasswordField (new Rect ((float)(Screen.width/2), (float)(Screen.height/2), 200, 35 ), playerPassword, "*"[0], 35);
+		playerPassword = GUI.PasswordField (new Rect (Screen.width/2, Screen.height/2, 200, 35 ), playerPassword, '*', 35);
 		
 		if(Input.GetKey(KeyCode.KeypadEnter) && playerPassword == setPassword)
 		{

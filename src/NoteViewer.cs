@@ -19,9 +19,9 @@ public partial class NoteViewer : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-		this.hideCursor = (HideCursor_OnOff)((UnityEngine.GameObject)UnityEngine.GameObject.Find("HideCursor")).GetComponent(typeof(HideCursor_OnOff));
-		this.mainCamera = (UnityEngine.GameObject)((UnityEngine.GameObject)UnityEngine.GameObject.Find("Main Camera"));
-		this.player = (UnityEngine.GameObject)((UnityEngine.GameObject)UnityEngine.GameObject.Find("First Person Controller"));
+		this.hideCursor = (HideCursor_OnOff)UnityEngine.GameObject.Find("HideCursor").GetComponent(typeof(HideCursor_OnOff));
+		this.mainCamera = UnityEngine.GameObject.Find("Main Camera");
+		this.player = UnityEngine.GameObject.Find("First Person Controller");
     }
 
     /// <summary>

@@ -12,13 +12,13 @@ public class OpenDoor1 : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider Col)
     {
-        if (((Component)Col).tag == "Player")
+        if (Col.tag == "Player")
         {
             // The door is looked up by name on every entry, replacing any Inspector value; if no
             // object named "Door1" exists, Find returns null and the next line throws.
             target = GameObject.Find("Door1");
             target.animation.Play("Door1Anim");
-            Debug.Log((object)"Inside collider");
+            Debug.Log("Inside collider");
         }
     }
 
@@ -28,7 +28,7 @@ public class OpenDoor1 : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerExit(Collider Col)
     {
-        if (((Component)Col).tag == "Player")
+        if (Col.tag == "Player")
         {
             target = GameObject.Find("Door1");
             target.animation.Play("Door1AnimClose");

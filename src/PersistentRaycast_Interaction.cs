@@ -73,11 +73,11 @@ public class PersistentRaycast_Interaction : MonoBehaviour
 	{
 		RaycastHit hit = default(RaycastHit);
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
-		if (Physics.Raycast(transform.position, fwd, out hit, (float)rayLength))
+		if (Physics.Raycast(transform.position, fwd, out hit, rayLength))
 		{
 			if (hit.collider.CompareTag("Door"))
 			{
-				door = (GameObject)hit.collider.gameObject;
+				door = hit.collider.gameObject;
 				CrosshairHighlight();
 				// Open and close use separate GetKeyDown checks in an if/else, so a single press
 				// toggles the door once rather than opening and closing it in the same frame.
@@ -107,11 +107,11 @@ public class PersistentRaycast_Interaction : MonoBehaviour
 				{
 					if (hit.collider.CompareTag("Drink"))
 					{
-						note = (GameObject)hit.collider.gameObject;
+						note = hit.collider.gameObject;
 						CrosshairHighlight();
 						if (Input.GetKeyDown("e"))
 						{
-							((Behaviour)((NoteViewer)note.GetComponent(typeof(NoteViewer)))).enabled = true;
+							((NoteViewer)note.GetComponent(typeof(NoteViewer))).enabled = true;
 							StartCoroutine(((NoteViewer)note.GetComponent(typeof(NoteViewer))).ShowNote());
 							StartCoroutine(soundController.CollectNote());
 							CrosshairNormal();
@@ -162,7 +162,7 @@ public class PersistentRaycast_Interaction : MonoBehaviour
 								if (hit.collider.gameObject.CompareTag("Switch"))
 								{
 									CrosshairHighlight();
-									lockerDoor = (GameObject)hit.collider.gameObject;
+									lockerDoor = hit.collider.gameObject;
 									if (hasCrowbar)
 									{
 										if (Input.GetKeyDown("e"))
@@ -209,7 +209,7 @@ public class PersistentRaycast_Interaction : MonoBehaviour
 										if (hit.collider.gameObject.CompareTag("Locker"))
 										{
 											CrosshairHighlight();
-											lockerDoor = (GameObject)hit.collider.gameObject;
+											lockerDoor = hit.collider.gameObject;
 											if (hasCrowbar)
 											{
 												if (Input.GetKeyDown("e"))
@@ -264,7 +264,7 @@ public class PersistentRaycast_Interaction : MonoBehaviour
 													if (hit.collider.gameObject.CompareTag("HandDryer"))
 													{
 														CrosshairHighlight();
-														handdryer = (GameObject)hit.collider.gameObject;
+														handdryer = hit.collider.gameObject;
 														if (Input.GetKeyDown("e"))
 														{
 															((PlaySound)handdryer.GetComponent(typeof(PlaySound))).HandDryer();
@@ -275,7 +275,7 @@ public class PersistentRaycast_Interaction : MonoBehaviour
 														if (hit.collider.gameObject.CompareTag("Toilet"))
 														{
 															CrosshairHighlight();
-															toilet = (GameObject)hit.collider.gameObject;
+															toilet = hit.collider.gameObject;
 															if (Input.GetKeyDown("e"))
 															{
 																((PlaySound)toilet.GetComponent(typeof(PlaySound))).FlushToilet();
@@ -294,7 +294,7 @@ public class PersistentRaycast_Interaction : MonoBehaviour
 																	StartCoroutine(soundController.MemoryPickup());
 																	keycardGUI.SetActive(false);
 																	hasKeyCard = true;
-																	((Behaviour)((Kindergarten_Ray)GetComponent(typeof(Kindergarten_Ray)))).enabled = true;
+																	((Kindergarten_Ray)GetComponent(typeof(Kindergarten_Ray))).enabled = true;
 																}
 															}
 															else

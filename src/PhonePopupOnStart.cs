@@ -39,7 +39,7 @@ public class PhonePopupOnStart : MonoBehaviour
 	{
 		objective.SetActive(false);
 		// The wait after hiding has no following step.
-		yield return new WaitForSeconds(((float)1) / 64);
+		yield return new WaitForSeconds(1f / 64);
 	}
 
 	public virtual void Main()

@@ -25,7 +25,7 @@ public class PlayMovie : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), movTex, ScaleMode.StretchToFill, false, 0);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), movTex, ScaleMode.StretchToFill, false, 0);
 		movTex.Play();
 		StartCoroutine(CoRoute());
 	}

@@ -262,7 +262,7 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
         // Substring(n,1) needs at least n+1 characters in stringToEdit. The usedLevers test comes
         // first, so each branch reads only an index that already exists.
-        if (usedLevers == 1 && ((string)stringToEdit).Substring(0,1) == code.Substring(0, 1))
+        if (usedLevers == 1 && stringToEdit.Substring(0,1) == code.Substring(0, 1))
             {
                 switch1Red.SetActive(false);
                 switch1Green.SetActive(true);
@@ -270,7 +270,7 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
             }
 
-        else if (usedLevers == 2 && (((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)))
+        else if (usedLevers == 2 && (stringToEdit.Substring(1,1) == code.Substring(1, 1)))
             {
                 switch1Red.SetActive(false);
                 switch1Green.SetActive(true);
@@ -278,7 +278,7 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
             }
 
-        else if (usedLevers == 3 && (((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)))
+        else if (usedLevers == 3 && (stringToEdit.Substring(2,1) == code.Substring(2, 1)))
             {
                 switch1Red.SetActive(false);
                 switch1Green.SetActive(true);
@@ -286,7 +286,7 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
             }
 
-        else if (usedLevers == 4 && (((string)stringToEdit).Substring(3,1) == code.Substring(3,1)))
+        else if (usedLevers == 4 && (stringToEdit.Substring(3,1) == code.Substring(3,1)))
             {
                 switch1Red.SetActive(false);
                 switch1Green.SetActive(true);
@@ -294,7 +294,7 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
             }
 
-        else if (usedLevers == 5 && (((string)stringToEdit).Substring(4,1) == code.Substring(4, 1)))
+        else if (usedLevers == 5 && (stringToEdit.Substring(4,1) == code.Substring(4, 1)))
             {
                 switch1Red.SetActive(false);
                 switch1Green.SetActive(true);
@@ -312,14 +312,14 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
 
 
-        if (usedLevers == 1 && ((string)stringToEdit).Substring(0,1) == code.Substring(0, 1))
+        if (usedLevers == 1 && stringToEdit.Substring(0,1) == code.Substring(0, 1))
             {
                 switch2Red.SetActive(false);
                 switch2Green.SetActive(true);
 
                         }
 
-        else if (usedLevers == 2 && (((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)))
+        else if (usedLevers == 2 && (stringToEdit.Substring(1,1) == code.Substring(1, 1)))
             {
                 switch2Red.SetActive(false);
                 switch2Green.SetActive(true);
@@ -327,21 +327,21 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
             }
 
-        else if (usedLevers == 3 && (((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)))
+        else if (usedLevers == 3 && (stringToEdit.Substring(2,1) == code.Substring(2, 1)))
                     {
                 switch2Red.SetActive(false);
                 switch2Green.SetActive(true);
 
         }
 
-        else if (usedLevers == 4 && (((string)stringToEdit).Substring(3,1) == code.Substring(3,1)))
+        else if (usedLevers == 4 && (stringToEdit.Substring(3,1) == code.Substring(3,1)))
                     {
                 switch2Red.SetActive(false);
                 switch2Green.SetActive(true);
 
         }
 
-        else if (usedLevers == 5 && (((string)stringToEdit).Substring(4,1) == code.Substring(4, 1)))
+        else if (usedLevers == 5 && (stringToEdit.Substring(4,1) == code.Substring(4, 1)))
                     {
                 switch2Red.SetActive(false);
                 switch2Green.SetActive(true);
@@ -356,14 +356,14 @@ public class PowerMissionSchool_Old : MonoBehaviour
         stringToEdit += numberThree;
         usedLevers++;
 
-        if (usedLevers == 1 && ((string)stringToEdit).Substring(0,1) == code.Substring(0, 1))
+        if (usedLevers == 1 && stringToEdit.Substring(0,1) == code.Substring(0, 1))
             {
                 switch3Red.SetActive(false);
                 switch3Green.SetActive(true);
 
             }
 
-        else if (usedLevers == 2 && (((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)))
+        else if (usedLevers == 2 && (stringToEdit.Substring(1,1) == code.Substring(1, 1)))
                 {
                 switch3Red.SetActive(false);
                 switch3Green.SetActive(true);
@@ -371,14 +371,14 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
             }
 
-        else if (usedLevers == 3 && (((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)))
+        else if (usedLevers == 3 && (stringToEdit.Substring(2,1) == code.Substring(2, 1)))
                 {
                 switch3Red.SetActive(false);
                 switch3Green.SetActive(true);
 
             }
 
-        else if (usedLevers == 4 && (((string)stringToEdit).Substring(3,1) == code.Substring(3,1)))
+        else if (usedLevers == 4 && (stringToEdit.Substring(3,1) == code.Substring(3,1)))
             {
                 switch3Red.SetActive(false);
                 switch3Green.SetActive(true);
@@ -386,7 +386,7 @@ public class PowerMissionSchool_Old : MonoBehaviour
 
         }
 
-        else if (usedLevers == 5 && (((string)stringToEdit).Substring(4,1) == code.Substring(4,1)))
+        else if (usedLevers == 5 && (stringToEdit.Substring(4,1) == code.Substring(4,1)))
             {
                 switch3Red.SetActive(false);
                 switch3Green.SetActive(true);
@@ -400,35 +400,35 @@ public class PowerMissionSchool_Old : MonoBehaviour
         stringToEdit += numberFour;
         usedLevers++;
 
-        if (usedLevers == 1 && ((string)stringToEdit).Substring(0,1) == code.Substring(0, 1))
+        if (usedLevers == 1 && stringToEdit.Substring(0,1) == code.Substring(0, 1))
             {
                 switch4Red.SetActive(false);
                 switch4Green.SetActive(true);
 
             }
 
-        else if (usedLevers == 2 && (((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)))
+        else if (usedLevers == 2 && (stringToEdit.Substring(1,1) == code.Substring(1, 1)))
             {
                 switch4Red.SetActive(false);
                 switch4Green.SetActive(true);
 
         }
 
-        else if (usedLevers == 3 && (((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)))
+        else if (usedLevers == 3 && (stringToEdit.Substring(2,1) == code.Substring(2, 1)))
             {
                 switch4Red.SetActive(false);
                 switch4Green.SetActive(true);
 
             }
 
-        else if (usedLevers == 4 && (((string)stringToEdit).Substring(3,1) == code.Substring(3,1)))
+        else if (usedLevers == 4 && (stringToEdit.Substring(3,1) == code.Substring(3,1)))
             {
                 switch4Red.SetActive(false);
                 switch4Green.SetActive(true);
 
             }
 
-        else if (usedLevers == 5 && (((string)stringToEdit).Substring(4,1) == code.Substring(4,1)))
+        else if (usedLevers == 5 && (stringToEdit.Substring(4,1) == code.Substring(4,1)))
             {
                 switch4Red.SetActive(false);
                 switch4Green.SetActive(true);
@@ -444,35 +444,35 @@ public class PowerMissionSchool_Old : MonoBehaviour
         stringToEdit += numberFive;
         usedLevers++;
 
-        if (usedLevers == 1 && ((string)stringToEdit).Substring(0,1) == code.Substring(0, 1))
+        if (usedLevers == 1 && stringToEdit.Substring(0,1) == code.Substring(0, 1))
             {
                 switch5Red.SetActive(false);
                 switch5Green.SetActive(true);
 
             }
 
-        else if (usedLevers == 2 && (((string)stringToEdit).Substring(1,1) == code.Substring(1, 1)))
+        else if (usedLevers == 2 && (stringToEdit.Substring(1,1) == code.Substring(1, 1)))
             {
                 switch5Red.SetActive(false);
                 switch5Green.SetActive(true);
 
             }
 
-        else if (usedLevers == 3 && (((string)stringToEdit).Substring(2,1) == code.Substring(2, 1)))
+        else if (usedLevers == 3 && (stringToEdit.Substring(2,1) == code.Substring(2, 1)))
             {
                 switch5Red.SetActive(false);
                 switch5Green.SetActive(true);
 
             }
 
-        else if (usedLevers == 4 && (((string)stringToEdit).Substring(3,1) == code.Substring(3,1)))
+        else if (usedLevers == 4 && (stringToEdit.Substring(3,1) == code.Substring(3,1)))
             {
                 switch5Red.SetActive(false);
                 switch5Green.SetActive(true);
 
         }
 
-        else if (usedLevers == 5 && (((string)stringToEdit).Substring(4,1) == code.Substring(4,1)))
+        else if (usedLevers == 5 && (stringToEdit.Substring(4,1) == code.Substring(4,1)))
             {
                 switch5Red.SetActive(false);
                 switch5Green.SetActive(true);

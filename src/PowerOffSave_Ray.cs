@@ -43,8 +43,8 @@ public class PowerOffSave_Ray : MonoBehaviour
     /// </summary>
     public void Start()
     {
-        mainCamera = GameObject.Find("Main Camera") as GameObject;
-        player = GameObject.Find("First Person Controller") as GameObject;
+        mainCamera = GameObject.Find("Main Camera");
+        player = GameObject.Find("First Person Controller");
         triggerLock.SetActive(true);
         entranceCollider.SetActive(true);
         easel1Collider.SetActive(true);
