@@ -88,11 +88,11 @@ public class EndGameTrigger : MonoBehaviour
 		// numberOfShakes must be zero or positive; a negative count never reaches zero.
 		while (shake != 0)
 		{
-			float timer = (Time.time - hitTime) * shakeSpeed;
+			float phase = (Time.time - hitTime) * shakeSpeed;
 			Vector3 localPosition = cam.transform.localPosition;
-			localPosition.x = originalPosition + (Mathf.Sin(timer) * shakeDistance);
+			localPosition.x = originalPosition + (Mathf.Sin(phase) * shakeDistance);
 			cam.transform.localPosition = localPosition;
-			if (timer > 6.2831855f)
+			if (phase > 6.2831855f)
 			{
 				hitTime = Time.time;
 				shakeDistance *= decreasePercentage;

@@ -5,7 +5,7 @@ using UnityEngine;
 [Serializable]
 public class ShakeTrigger : MonoBehaviour
 {
-	private nc camerashake;
+	private CameraShaker camerashake;
 
 	public ShakeTrigger()
 	{
@@ -14,8 +14,8 @@ public class ShakeTrigger : MonoBehaviour
 	// Use this for initialization
 	public void Start()
 	{
-		// Requires a "Main Camera" object with an nc component, found once at start.
-		camerashake = (nc)GameObject.Find("Main Camera").GetComponent(typeof(nc));
+		// Requires a "Main Camera" object with a CameraShaker component, found once at start.
+		camerashake = (CameraShaker)GameObject.Find("Main Camera").GetComponent(typeof(CameraShaker));
 	}
 
 	public IEnumerator OnTriggerEnter(Collider Col)

@@ -53,7 +53,7 @@ public class WorldTests : Scene
     public void WaterChokesTheSwampKillsThePortalTeleportsAndTheCameraShakes()
     {
         GameObject eye = Eye();
-        eye.AddComponent<nc>();
+        eye.AddComponent<CameraShaker>();
         CharacterController player = Player();
         GameObject water = Make("Water Damage");
         water.AddComponent<AudioSource>();

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Sits on the Main Camera. ShakeTrigger starts CameraShake, which sways this transform and puts it back.
 /// </summary>
 [System.Serializable]
-public class nc : MonoBehaviour
+public class CameraShaker : MonoBehaviour
 {
 	public float startingShakeDistance = 0.8f;
 
@@ -27,11 +27,11 @@ public class nc : MonoBehaviour
 		float shakeDistance = startingShakeDistance;
 		while (shake != 0)
 		{
-			float timer = (Time.time - hitTime) * shakeSpeed;
+			float phase = (Time.time - hitTime) * shakeSpeed;
 			Vector3 localPosition = transform.localPosition;
-			localPosition.x = originalPosition + (Mathf.Sin(timer) * shakeDistance);
+			localPosition.x = originalPosition + (Mathf.Sin(phase) * shakeDistance);
 			transform.localPosition = localPosition;
-			if (timer > 6.2831855f)
+			if (phase > 6.2831855f)
 			{
 				hitTime = Time.time;
 				shakeDistance *= decreasePercentage;
