@@ -62,11 +62,11 @@ public class FadeInScriptWakeup_School : MonoBehaviour
 		yield return new WaitForSeconds(9);
 		player.GetComponent<Look>().enabled = true;
 		yield return new WaitForSeconds(4);
-		for (int i2 = 1; i2 <= 5; i2 = i2 + 1)
+		for (int i = 1; i <= 5; i = i + 1)
 		{
-			Color color5 = phoneModel.transform.renderer.material.color;
-			color5.a = 1 - (1 / 5f);
-			phoneModel.transform.renderer.material.color = color5;
+			Color color = phoneModel.transform.renderer.material.color;
+			color.a = 1 - (1 / 5f);
+			phoneModel.transform.renderer.material.color = color;
 			yield return new WaitForSeconds(1);
 		}
 		phoneModel.renderer.enabled = false;

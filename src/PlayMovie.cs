@@ -27,10 +27,10 @@ public class PlayMovie : MonoBehaviour
 	{
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), movTex, ScaleMode.StretchToFill, false, 0);
 		movTex.Play();
-		StartCoroutine(CoRoute());
+		StartCoroutine(LoadLevelAfterMovie());
 	}
 
-	public virtual IEnumerator CoRoute()
+	public virtual IEnumerator LoadLevelAfterMovie()
 	{
 		yield return new WaitForSeconds(24);
 		audio.Stop();

@@ -13,11 +13,11 @@ public class Raycast : MonoBehaviour
 	// Update is called once per frame
 	public void Update()
 	{
-		Vector3 vector3 = transform.TransformDirection(Vector3.forward);
+		Vector3 fwd = transform.TransformDirection(Vector3.forward);
 		RaycastHit hit = default(RaycastHit);
 		// The ray starts at this transform and has no length limit, so the 5 unit range is checked
 		// afterwards.
-		if (Physics.Raycast(transform.position, vector3, out hit) && hit.distance <= 5f && hit.collider.gameObject.tag == "pickup")
+		if (Physics.Raycast(transform.position, fwd, out hit) && hit.distance <= 5f && hit.collider.gameObject.tag == "pickup")
 		{
 			canHover = true;
 			if (Input.GetKeyDown("e"))

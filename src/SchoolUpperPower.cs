@@ -20,8 +20,8 @@ public class SchoolUpperPower : UnityEngine.MonoBehaviour
 	
 	public virtual void Load()
 	{
-		Inventory batm = (Inventory)batteryManager.GetComponent(typeof(Inventory));
-		batm.batteries = ES2.Load<int>("batteries");
+		Inventory batteryClass = (Inventory)batteryManager.GetComponent(typeof(Inventory));
+		batteryClass.batteries = ES2.Load<int>("batteries");
 	}
 
     /// <summary>

@@ -35,11 +35,11 @@ public class TTController : MonoBehaviour
 			GUI.Box(new Rect(65, 10, 50, 20), "+" + addTime.ToString("0"));
 			// Starts a new coroutine on every OnGUI call while shown; each sets guiShow false
 			// after two seconds.
-			StartCoroutine(showGUI());
+			StartCoroutine(HideAddTime());
 		}
 	}
 
-	public IEnumerator showGUI()
+	public IEnumerator HideAddTime()
 	{
 		yield return new WaitForSeconds(2f);
 		guiShow = false;
