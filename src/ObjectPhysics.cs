@@ -25,8 +25,4 @@ public class ObjectPhysics : MonoBehaviour
 			}
 		}
 	}
-
-	public void Main()
-	{
-	}
 }

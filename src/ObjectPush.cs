@@ -25,8 +25,4 @@ public class ObjectPush : MonoBehaviour
 			}
 		}
 	}
-
-	public void Main()
-	{
-	}
 }

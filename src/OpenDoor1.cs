@@ -6,10 +6,6 @@ public class OpenDoor1 : MonoBehaviour
 {
     public GameObject target;
 
-    public OpenDoor1()
-    {
-    }
-
     public virtual void OnTriggerEnter(Collider Col)
     {
         if (Col.tag == "Player")
@@ -33,9 +29,5 @@ public class OpenDoor1 : MonoBehaviour
             target = GameObject.Find("Door1");
             target.animation.Play("Door1AnimClose");
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

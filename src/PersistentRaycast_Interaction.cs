@@ -479,8 +479,4 @@ public class PersistentRaycast_Interaction : MonoBehaviour
 		keycardRed.SetActive(true);
 		keycardGreen.SetActive(false);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

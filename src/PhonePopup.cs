@@ -58,8 +58,4 @@ public class PhonePopup : MonoBehaviour
 		yield return new WaitForSeconds(5);
 		waitTimer = true;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -41,8 +41,4 @@ public class PhonePopupOnStart : MonoBehaviour
 		// The wait after hiding has no following step.
 		yield return new WaitForSeconds(1f / 64);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -39,8 +39,4 @@ public class PhonePopup_Collided : MonoBehaviour
 		yield return new WaitForSeconds(5);
 		waitTimer = true;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -25,8 +25,4 @@ public class PlayAudio : MonoBehaviour
 			lowerCollider.SetActive(true);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -36,8 +36,4 @@ public class PlayMovie : MonoBehaviour
 		audio.Stop();
 		Application.LoadLevel(level);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

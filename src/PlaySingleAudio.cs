@@ -9,8 +9,4 @@ public class PlaySingleAudio : MonoBehaviour
 	/// Holds a reference only; this class has no behaviour.
 	/// </summary>
 	public GameObject singleAudio;
-
-	public virtual void Main()
-	{
-	}
 }

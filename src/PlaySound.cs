@@ -27,8 +27,4 @@ public class PlaySound : MonoBehaviour
 			audio.Play();
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -306,8 +306,4 @@ public class PlayerFootsteps : MonoBehaviour
 		stamina = maxStamina;
 		canPlay = true;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

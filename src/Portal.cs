@@ -15,10 +15,6 @@ public class Portal : MonoBehaviour
 
 	public AudioClip teleportSound;
 
-	public Portal()
-	{
-	}
-
 	public void Start()
 	{
 		teleportParticle.Stop();
@@ -53,9 +49,5 @@ public class Portal : MonoBehaviour
 		normalParticle1.Play();
 		normalParticle2.Play();
 		teleportParticle.Stop();
-	}
-
-	public void Main()
-	{
 	}
 }

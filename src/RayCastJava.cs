@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class RayCastJava : MonoBehaviour
 {
-	public RayCastJava()
-	{
-	}
-
 	public void Update()
 	{
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
@@ -17,9 +13,5 @@ public class RayCastJava : MonoBehaviour
 		{
 			print("We have wood!");
 		}
-	}
-
-	public void Main()
-	{
 	}
 }

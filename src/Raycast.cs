@@ -6,10 +6,6 @@ public class Raycast : MonoBehaviour
 {
 	public GameObject testObj;
 
-	public Raycast()
-	{
-	}
-
 	// Update is called once per frame
 	public void Update()
 	{
@@ -40,9 +36,5 @@ public class Raycast : MonoBehaviour
 		{
 			GUI.Box(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 100, 150, 20), "Pick me up!");
 		}
-	}
-
-	public void Main()
-	{
 	}
 }

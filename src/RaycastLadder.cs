@@ -8,10 +8,6 @@ public class RaycastLadder : MonoBehaviour
 
 	private FPSInputController InputScript;
 
-	public RaycastLadder()
-	{
-	}
-
 	public void Start()
 	{
 		// Needs an object named exactly "First Person Controller" holding an FPSInputController,
@@ -59,9 +55,5 @@ public class RaycastLadder : MonoBehaviour
 		{
 			GUI.Box(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 100, 150, 20), "Pick me up!");
 		}
-	}
-
-	public void Main()
-	{
 	}
 }

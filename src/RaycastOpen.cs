@@ -39,8 +39,4 @@ public class RaycastOpen : MonoBehaviour
 			}
 		}
 	}
-
-	public void Main()
-	{
-	}
 }

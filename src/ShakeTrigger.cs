@@ -7,10 +7,6 @@ public class ShakeTrigger : MonoBehaviour
 {
 	private CameraShaker camerashake;
 
-	public ShakeTrigger()
-	{
-	}
-
 	// Use this for initialization
 	public void Start()
 	{
@@ -29,9 +25,5 @@ public class ShakeTrigger : MonoBehaviour
 			Destroy(gameObject);
 		}
 		yield break;
-	}
-
-	public void Main()
-	{
 	}
 }

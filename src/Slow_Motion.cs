@@ -44,8 +44,4 @@ public class Slow_Motion : MonoBehaviour
 			Time.timeScale = 1f;
 		}
 	}
-
-	public void Main()
-	{
-	}
 }

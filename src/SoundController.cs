@@ -451,8 +451,4 @@ public class SoundController : MonoBehaviour
         yield return new WaitForSeconds(1);
         lockerClose.SetActive(false);
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -16,8 +16,4 @@ public class SoundTimer : MonoBehaviour
         yield return new WaitForSeconds(timer);
         audio.Play();
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -30,8 +30,4 @@ public class SoundTrigger : MonoBehaviour
         }
         yield break;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -35,8 +35,4 @@ public class StoryController : MonoBehaviour
             }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -59,8 +59,4 @@ public class SwampDeathZone : MonoBehaviour
             timer = 0;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

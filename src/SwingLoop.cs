@@ -14,8 +14,4 @@ public class SwingLoop : MonoBehaviour
         animation["Swing"].wrapMode = WrapMode.Loop;
         animation["Swing"].speed = 1.15f;
     }
-
-    public virtual void Main()
-    {
-    }
 }

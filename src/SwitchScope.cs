@@ -8,10 +8,6 @@ public class SwitchScope : MonoBehaviour
 
 	public Camera camera2;
 
-	public SwitchScope()
-	{
-	}
-
 	// Update is called once per frame
 	public void Update()
 	{
@@ -21,9 +17,5 @@ public class SwitchScope : MonoBehaviour
 			camera1.GetComponent<Camera>().enabled = false;
 			camera2.GetComponent<Camera>().enabled = true;
 		}
-	}
-
-	public void Main()
-	{
 	}
 }

@@ -45,8 +45,4 @@ public class TTController : MonoBehaviour
 		guiShow = false;
 		yield break;
 	}
-
-	public void Main()
-	{
-	}
 }

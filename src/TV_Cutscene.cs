@@ -7,10 +7,6 @@ public class TV_Cutscene : MonoBehaviour
 {
 	public MovieTexture movTex;
 
-	public TV_Cutscene()
-	{
-	}
-
 	public IEnumerator OnTriggerEnter(Collider Obj)
 	{
 		if (Obj.gameObject.tag == "Player")
@@ -38,9 +34,5 @@ public class TV_Cutscene : MonoBehaviour
 		{
 			movTex.Pause();
 		}
-	}
-
-	public void Main()
-	{
 	}
 }

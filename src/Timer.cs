@@ -25,8 +25,4 @@ public class Timer : MonoBehaviour
 	{
 		GUI.Box(new Rect(10, 10, 50, 20), string.Empty + timer.ToString("0"));
 	}
-
-	public void Main()
-	{
-	}
 }

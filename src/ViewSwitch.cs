@@ -10,10 +10,6 @@ public class ViewSwitch : MonoBehaviour
 
 	private bool camSwitch;
 
-	public ViewSwitch()
-	{
-	}
-
 	public void Start()
 	{
 		FPScamera.GetComponent<Camera>().enabled = true;
@@ -37,9 +33,5 @@ public class ViewSwitch : MonoBehaviour
 			FPScamera.GetComponent<Camera>().enabled = true;
 			TPcamera.GetComponent<Camera>().enabled = false;
 		}
-	}
-
-	public void Main()
-	{
 	}
 }

@@ -10,18 +10,10 @@ public class objectSpin : MonoBehaviour
 
 	public int spinz;
 
-	public objectSpin()
-	{
-	}
-
 	// Update is called once per frame
 	public void Update()
 	{
 		// Rotation is in degrees per frame, so spin speed depends on frame rate.
 		transform.Rotate(spinx, spiny, spinz);
-	}
-
-	public void Main()
-	{
 	}
 }
