@@ -145,7 +145,8 @@ public class Science_Interaction : UnityEngine.MonoBehaviour
 					StartCoroutine(WaitForLift());
 				}
 			}
-			else
+			// Looking away from a door drops its highlight and the door; other hits leave the crosshair as it is.
+			else if (door != null)
 			{
 				showGUI = false;
 				this.CrosshairNormal();

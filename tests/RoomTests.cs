@@ -261,11 +261,18 @@ public class RoomTests : Scene
         fade.enabled = false;
         fade.timer = 5;
         fade.level = "Credits";
+        // As in the scene: the camera's look-and-use script shares the crosshair, and the lift wall is in its ray.
+        Science_Interaction look = end.interactionScript = eye.AddComponent<Science_Interaction>();
+        look.crosshairNorm = end.crossHair;
+        look.crosshairHigh = Make("crosshairHigh", active: false);
         end.crossHair.SetActive(true);
+        Box(Make("Lift Wall"), 0, 1.6f, 7);
         PlayerLoop.Step();
         Assert.True(end.toiletFlush.activeSelf);
         Assert.False(end.crossHair.activeSelf || player.enabled || eye.GetComponent<HeadBob>().enabled);
-        PlayerLoop.Run(9);
+        PlayerLoop.Run(1);
+        Assert.False(end.crossHair.activeSelf);
+        PlayerLoop.Run(8);
         Assert.Contains("[animation] elevDoor1: LiftDoor_EndGameClose1", Log);
         PlayerLoop.Run(21.5f);
         Assert.NotEqual(0, eye.transform.localPosition.x);
